@@ -25,77 +25,77 @@ namespace AxMSTSCLib {
 
 		public virtual void OnConnecting() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnConnecting((object)this.parent, e);
+			parent.RaiseConnecting((object)this.parent, e);
 		}
 
 		public virtual void OnConnected() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnConnected((object)this.parent, e);
+			parent.RaiseConnected((object)this.parent, e);
 		}
 
 		public virtual void OnLoginComplete() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnLoginComplete((object)this.parent, e);
+			parent.RaiseLoginComplete((object)this.parent, e);
 		}
 
 		public virtual void OnDisconnected(int discReason) {
 			IMsTscAxEvents_OnDisconnectedEvent e = new IMsTscAxEvents_OnDisconnectedEvent(discReason);
-			parent.RaiseOnOnConnecting((object)this.parent, e);
+			parent.RaiseDisconnected((object)this.parent, e);
 		}
 
 		public virtual void OnEnterFullScreenMode() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnEnterFullScreenMode((object)this.parent, e);
+			parent.RaiseEnterFullScreenMode((object)this.parent, e);
 		}
 
 		public virtual void OnLeaveFullScreenMode() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnLeaveFullScreenMode((object)this.parent, e);
+			parent.RaiseLeaveFullScreenMode((object)this.parent, e);
 		}
 
 		public virtual void OnChannelReceivedData(string chanName, string data) {
 			IMsTscAxEvents_OnChannelReceivedDataEvent e = new IMsTscAxEvents_OnChannelReceivedDataEvent(chanName, data);
-			parent.RaiseOnOnConnecting((object)this.parent, e);
+			parent.RaiseChannelReceivedData((object)this.parent, e);
 		}
 
 		public virtual void OnRequestGoFullScreen() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnRequestGoFullScreen((object)this.parent, e);
+			parent.RaiseRequestGoFullScreen((object)this.parent, e);
 		}
 
 		public virtual void OnRequestLeaveFullScreen() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnRequestLeaveFullScreen((object)this.parent, e);
+			parent.RaiseRequestLeaveFullScreen((object)this.parent, e);
 		}
 
 		public virtual void OnFatalError(int errorCode) {
 			IMsTscAxEvents_OnFatalErrorEvent e = new IMsTscAxEvents_OnFatalErrorEvent(errorCode);
-			parent.RaiseOnOnConnecting((object)this.parent, e);
+			parent.RaiseFatalError((object)this.parent, e);
 		}
 
 		public virtual void OnWarning(int warningCode) {
 			IMsTscAxEvents_OnWarningEvent e = new IMsTscAxEvents_OnWarningEvent(warningCode);
-			parent.RaiseOnOnConnecting((object)this.parent, e);
+			parent.RaiseWarning((object)this.parent, e);
 		}
 
 		public virtual void OnRemoteDesktopSizeChange(int width, int height) {
 			IMsTscAxEvents_OnRemoteDesktopSizeChangeEvent e = new IMsTscAxEvents_OnRemoteDesktopSizeChangeEvent(width, height);
-			parent.RaiseOnOnConnecting((object)this.parent, e);
+			parent.RaiseRemoteDesktopSizeChange((object)this.parent, e);
 		}
 
 		public virtual void OnIdleTimeoutNotification() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnIdleTimeoutNotification((object)this.parent, e);
+			parent.RaiseIdleTimeoutNotification((object)this.parent, e);
 		}
 
 		public virtual void OnRequestContainerMinimize() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnRequestContainerMinimize((object)this.parent, e);
+			parent.RaiseRequestContainerMinimize((object)this.parent, e);
 		}
 
 		public virtual void OnConfirmClose(out bool pfAllowClose) {
 			IMsTscAxEvents_OnConfirmCloseEvent e = new IMsTscAxEvents_OnConfirmCloseEvent();
-			parent.RaiseOnOnConnecting((object)this.parent, e);
+			parent.RaiseConfirmClose((object)this.parent, e);
 			// Read only after the raise returns, so whatever a handler stored in e is what the RDP
 			// client receives as the close decision.
 			pfAllowClose = e.pfAllowClose;
@@ -103,7 +103,7 @@ namespace AxMSTSCLib {
 
 		public virtual void OnReceivedTSPublicKey(string publicKey, out bool pfContinueLogon) {
 			IMsTscAxEvents_OnReceivedTSPublicKeyEvent e = new IMsTscAxEvents_OnReceivedTSPublicKeyEvent(publicKey);
-			parent.RaiseOnOnConnecting((object)this.parent, e);
+			parent.RaiseReceivedTsPublicKey((object)this.parent, e);
 			// The reply is taken from e after handlers run, and it decides whether the logon
 			// proceeds with the received key.
 			pfContinueLogon = e.pfContinueLogon;
@@ -113,7 +113,7 @@ namespace AxMSTSCLib {
 			// disconnectReason and attemptCount are passed through unchanged for handlers to
 			// inspect.
 			IMsTscAxEvents_OnAutoReconnectingEvent e = new IMsTscAxEvents_OnAutoReconnectingEvent(disconnectReason, attemptCount);
-			parent.RaiseOnOnConnecting((object)this.parent, e);
+			parent.RaiseAutoReconnecting((object)this.parent, e);
 			// The continue state a handler leaves in e is returned to the client as its answer for
 			// this reconnect attempt.
 			pArcContinueStatus = e.pArcContinueStatus;

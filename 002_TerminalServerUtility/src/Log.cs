@@ -27,10 +27,12 @@ namespace TerminalServerUtility
         
         public static void Debug(MethodBase method, object message)
         {
+            LogEngine.Debug(method.Name + " : " + message);
         }
 
         public static void Error(MethodBase method, object message)
         {
+            LogEngine.Error(method.Name + " : " + message);
         }
     }
 }

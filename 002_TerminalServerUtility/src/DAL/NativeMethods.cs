@@ -47,8 +47,8 @@ namespace TerminalServerUtility.DAL
 			IntPtr hServer,
 			int SessionId,
 			WTS_INFO_CLASS WTSInfoClass,
-			ref IntPtr ppBuffer,
-			ref int pBytesReturned);
+			out IntPtr ppBuffer,
+			out int pBytesReturned);
 
 		#region WTSSendMessage
 		[
@@ -112,7 +112,7 @@ namespace TerminalServerUtility.DAL
 			WINSTATIONINFOCLASS WinStationInformationClass,
 			IntPtr pWinStationInformation,
 			[MarshalAs(UnmanagedType.U4)] int WinStationInformationLength,
-			ref int pReturnLength);
+			out int pReturnLength);
 		#endregion --- WinStationQueryInformation
 		#endregion Winsta.dll
 	}

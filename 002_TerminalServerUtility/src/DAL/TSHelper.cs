@@ -122,7 +122,7 @@ namespace TerminalServerUtility.DAL
 			string accountName = string.Empty;
 			
 			NativeMethods.WTSQuerySessionInformation(hServer, SessionId,
-				WTS_INFO_CLASS.WTSUserName, ref buffer, ref bytesReturned);
+				WTS_INFO_CLASS.WTSUserName, out buffer, out bytesReturned);
 			if (buffer != IntPtr.Zero)
 			{
 				// The count passed here is in bytes but is read as a number of characters, so the
@@ -218,9 +218,8 @@ namespace TerminalServerUtility.DAL
 						for(int i = 0; i< Count;i++)
 						{
 							// The array elements sit one after another, every dataSize bytes.
-							// ToInt32 cuts the pointer to 32 bits, so a 64-bit process can throw
-							// or read the wrong memory.
-							resutls[i] = (WTS_SESSION_INFO)Marshal.PtrToStructure(new IntPtr(pSessionInfo.ToInt32() + i * dataSize),typeof(WTS_SESSION_INFO) );
+							// Going through Int64 keeps the pointer whole in a 64-bit process.
+							resutls[i] = (WTS_SESSION_INFO)Marshal.PtrToStructure(new IntPtr(pSessionInfo.ToInt64() + i * dataSize),typeof(WTS_SESSION_INFO) );
 						}
 					}
 				}

@@ -112,7 +112,7 @@ namespace TerminalServerUtility.Process
 				ManagementScope scope = new ManagementScope(@"\\" + Server + @"\root\cimv2", options);
 				scope.Connect();
 				// Requête pour connaitre la MEMOIRE des processus
-				ObjectQuery query = new ObjectQuery("SELECT CreationDate,ExecutablePath,ProcessID,WorkingSetSize,PeakWorkingSetSize,PageFileUsage,VirtualSize, ThreadCount,HandleCount FROM Win32_Process ");
+				ObjectQuery query = new ObjectQuery("SELECT CreationDate,ExecutablePath,ProcessID,WorkingSetSize,PeakWorkingSetSize,PageFileUsage,PeakPageFileUsage,VirtualSize, ThreadCount,HandleCount FROM Win32_Process ");
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 				ManagementObjectCollection processesMemory = searcher.Get();
 				// Initialisation du Tableau
@@ -142,7 +142,7 @@ namespace TerminalServerUtility.Process
 							GetValue(m,"WorkingSetSize"),
 							GetValue(m,"PeakWorkingSetSize"), 
 							GetValue(m,"PageFileUsage"),
-							GetValue(m,"PeakPageFileSystem"),
+							GetValue(m,"PeakPageFileUsage"),
 							GetValue(m,"VirtualSize")/1024,
 							GetValue(m,"ThreadCount"),
 							GetValue(m,"HandleCount")
