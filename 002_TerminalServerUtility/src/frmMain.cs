@@ -2204,6 +2204,14 @@ namespace TerminalServerUtility
 		{
 			System.Diagnostics.Process browser = new System.Diagnostics.Process();
 			browser.StartInfo.FileName = "https://www.paypal.com/cgi-bin/webscr?cmd=_s-xclick&hosted_button_id=YOUR_BUTTON_ID";
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				// Mono's shell execute fails on an address even where xdg-open is found, so the
+				// address is handed to xdg-open itself.
+				browser.StartInfo.Arguments = browser.StartInfo.FileName;
+				browser.StartInfo.FileName = "xdg-open";
+				browser.StartInfo.UseShellExecute = false;
+			}
 			browser.Start();
 		}
 

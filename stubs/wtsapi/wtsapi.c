@@ -4,9 +4,10 @@
  * Utility under Mono on Linux. It serves terminal servers kept as plain files:
  * $TSU_SERVERS/<server>/ holds tab-separated files (# starts a comment line,
  * "-" is an empty field), read afresh on every call:
- *   sessions   id, state, user, window station, client name, client IPv4,
- *              horizontal res, vertical res, colour depth code, client build,
- *              logon time, last input time (Unix seconds), bytes in, bytes out
+ *   sessions   id, state (Active ... Init), user (DOMAIN\name or name), window
+ *              station, client name, client IPv4, horizontal res, vertical res,
+ *              colour depth code, client build, logon time, last input time
+ *              (Unix seconds), bytes in, bytes out
  *   processes  pid, session id, account (DOMAIN\name), image name, executable
  *              path, working set, peak working set, page file, peak page file,
  *              virtual size, threads, handles
@@ -15,7 +16,6 @@
  * Errors are left in errno as Windows error codes, for GetLastWin32Error.
  */
 #include <arpa/inet.h>
-#include <dirent.h>
 #include <errno.h>
 #include <limits.h>
 #include <pthread.h>
@@ -52,8 +52,7 @@ typedef struct {
 } WTS_SESSION_INFO;
 
 typedef struct {
-	int32_t SessionId;
-	int32_t ProcessId;
+	int32_t SessionId, ProcessId;
 	char *pProcessName;
 	void *pUserSid;
 } WTS_PROCESS_INFO;
@@ -76,16 +75,11 @@ static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static char **servers;		/* folder of each open handle; handle = index + 1 */
 static int nservers;
 
-static int fail(int error)
+/* Leaves a Windows error code (0 for none) in errno; returns whether it is 0. */
+static int done(int error)
 {
 	errno = error;
-	return 0;
-}
-
-static int succeed(void)
-{
-	errno = 0;
-	return 1;
+	return error == 0;
 }
 
 /* Finds the folder of the server a handle stands for; 0 if there is none. */
@@ -93,29 +87,24 @@ static int server_dir(intptr_t h, char *dir)
 {
 	const char *root = getenv("TSU_SERVERS");
 	struct stat st;
-	int found = 0;
+	int found;
 
-	if (h == 0) {
-		if (root)
-			snprintf(dir, PATH_MAX, "%s/localhost", root);
-		found = root && stat(dir, &st) == 0 && S_ISDIR(st.st_mode);
-	} else {
-		pthread_mutex_lock(&lock);
-		if (h > 0 && h <= nservers && servers[h - 1]) {
-			snprintf(dir, PATH_MAX, "%s", servers[h - 1]);
-			found = 1;
-		}
-		pthread_mutex_unlock(&lock);
+	pthread_mutex_lock(&lock);
+	if ((found = h > 0 && h <= nservers && servers[h - 1]))
+		snprintf(dir, PATH_MAX, "%s", servers[h - 1]);
+	pthread_mutex_unlock(&lock);
+	if (h == 0 && root) {
+		snprintf(dir, PATH_MAX, "%s/localhost", root);
+		found = stat(dir, &st) == 0 && S_ISDIR(st.st_mode);
 	}
-	return found ? 1 : fail(ERROR_INVALID_HANDLE);
+	return done(found ? 0 : ERROR_INVALID_HANDLE);
 }
 
 /* Reads a server's file whole, NUL-terminated; NULL if it cannot be read. */
 static char *slurp(const char *dir, const char *name, long *size)
 {
-	char path[PATH_MAX];
+	char path[PATH_MAX + 16], *buf = NULL;
 	FILE *f;
-	char *buf = NULL;
 	long n = 0;
 
 	snprintf(path, sizeof path, "%s/%s", dir, name);
@@ -166,21 +155,22 @@ static int find_session(intptr_t h, int id, char **f, char **buf)
 	if (!server_dir(h, dir))
 		return 0;
 	if (!(*buf = pos = slurp(dir, "sessions", NULL)))
-		return fail(ERROR_FILE_NOT_FOUND);
+		return done(ERROR_FILE_NOT_FOUND);
 	while ((n = next_row(&pos, f, SESSION_FIELDS)) >= 0)
 		if (n == SESSION_FIELDS && atoi(f[0]) == id)
-			return succeed();
+			return done(0);
 	free(*buf);
 	*buf = NULL;
-	return fail(ERROR_CTX_WINSTATION_NOT_FOUND);
+	return done(ERROR_CTX_WINSTATION_NOT_FOUND);
 }
 
+/* Index of a state name in WTS_CONNECTSTATE_CLASS; -1 if it is none. */
 static int32_t state_index(const char *name)
 {
 	for (int i = 0; i < (int)(sizeof states / sizeof *states); i++)
 		if (strcasecmp(name, states[i]) == 0)
 			return i;
-	return atoi(name);
+	return -1;
 }
 
 /* Splits DOMAIN\name in place; without a backslash the domain is empty. */
@@ -227,20 +217,15 @@ static int utf16(const char *s, uint16_t *out)
 		unsigned c = (unsigned char)*s++;
 		int more = c >= 0xF0 ? 3 : c >= 0xE0 ? 2 : c >= 0xC0 ? 1 : 0;
 
-		if (more)
-			c &= 0x3F >> more;
-		while (more-- > 0 && (*s & 0xC0) == 0x80)
+		for (c &= more ? 0x3F >> more : 0x7F; more > 0 && (*s & 0xC0) == 0x80; more--)
 			c = c << 6 | (*s++ & 0x3F);
-		if (c >= 0x10000) {
-			if (out) {
-				out[n] = 0xD800 | (c - 0x10000) >> 10;
-				out[n + 1] = 0xDC00 | (c & 0x3FF);
-			}
-			n += 2;
+		if (c >= 0x10000 && out) {
+			out[n++] = 0xD800 | (c - 0x10000) >> 10;
+			out[n++] = 0xDC00 | (c & 0x3FF);
+		} else if (out) {
+			out[n++] = c;
 		} else {
-			if (out)
-				out[n] = c;
-			n++;
+			n += c >= 0x10000 ? 2 : 1;
 		}
 	}
 	return n;
@@ -250,7 +235,7 @@ static int utf16(const char *s, uint16_t *out)
  * returns the number of lines removed, -1 on error. */
 static int remove_lines(const char *dir, const char *name, int col, int id)
 {
-	char path[PATH_MAX], tmp[PATH_MAX + 32], *buf, *line;
+	char path[PATH_MAX + 16], tmp[PATH_MAX + 48], *buf, *line, *next;
 	FILE *f;
 	int removed = 0;
 
@@ -262,23 +247,21 @@ static int remove_lines(const char *dir, const char *name, int col, int id)
 		free(buf);
 		return -1;
 	}
-	for (line = buf; *line; ) {
+	for (line = buf; *line; line = next) {
 		size_t len = strcspn(line, "\n");
-		const char *p = line, *end;
-		long value;
+		char *p = line, *end = NULL;
+		int newline = line[len] == '\n';
 
-		for (int i = 0; i < col && p && p < line + len; i++)
+		next = line + len + newline;
+		line[len] = '\0';
+		for (int i = 0; i < col && p; i++)
 			if ((p = strchr(p, '\t')))
 				p++;
-		value = p ? strtol(p, (char **)&end, 10) : 0;
-		if (*line != '#' && p && end > p && value == id && strchr("\t\r\n", *end)) {
+		if (*line != '#' && p && strtol(p, &end, 10) == id && end > p
+		    && (*end == '\t' || *end == '\r' || *end == '\0'))
 			removed++;
-		} else {
-			fwrite(line, 1, len, f);
-			if (line[len])
-				fputc('\n', f);
-		}
-		line += len + (line[len] != '\0');
+		else
+			fprintf(f, "%s%s", line, newline ? "\n" : "");
 	}
 	free(buf);
 	if (fclose(f) != 0 || rename(tmp, path) != 0) {
@@ -299,48 +282,69 @@ static char *one_field(const char *s)
 	return copy;
 }
 
+/* Loads a server file for an enumeration into *buf. Returns a block with room
+ * for per_line bytes for each line, then (at *strings) for the file's text. */
+static void *load_table(intptr_t h, int reserved, int version, const char *name,
+			size_t per_line, char **buf, char **strings)
+{
+	char dir[PATH_MAX], *block;
+	long size, lines = 1;
+
+	if (reserved != 0 || version != 1)
+		return done(ERROR_INVALID_PARAMETER), NULL;
+	if (!server_dir(h, dir))
+		return NULL;
+	if (!(*buf = slurp(dir, name, &size)))
+		return done(ERROR_FILE_NOT_FOUND), NULL;
+	for (char *p = *buf; (p = strchr(p, '\n')); p++)
+		lines++;
+	if (!(block = malloc(lines * per_line + size + 1))) {
+		free(*buf);
+		return done(ERROR_NOT_ENOUGH_MEMORY), NULL;
+	}
+	*strings = block + lines * per_line;
+	return block;
+}
+
+/* Finds the folder of a server that has the session; 0 if either is missing. */
+static int session_dir(intptr_t h, int id, char *dir)
+{
+	char *buf, *f[SESSION_FIELDS];
+
+	if (!find_session(h, id, f, &buf))
+		return 0;
+	free(buf);
+	return server_dir(h, dir);
+}
+
+/* Opens the server whose folder has the name given; a closed handle's number
+ * may be given out again. */
 intptr_t WTSOpenServer(const char *name)
 {
 	const char *root = getenv("TSU_SERVERS");
-	char path[PATH_MAX];
+	char path[PATH_MAX], **grown;
 	struct stat st;
-	DIR *d;
-	struct dirent *e;
 	int found, slot;
 
 	if (!root || !name || !*name || strchr(name, '/') || strcmp(name, ".") == 0
 	    || strcmp(name, "..") == 0)
-		return fail(RPC_S_SERVER_UNAVAILABLE);
+		return done(RPC_S_SERVER_UNAVAILABLE);
 	snprintf(path, sizeof path, "%s/%s", root, name);
-	found = stat(path, &st) == 0 && S_ISDIR(st.st_mode);
-	/* Server names are not case-sensitive on Windows. */
-	for (d = found ? NULL : opendir(root); d && !found && (e = readdir(d)); ) {
-		snprintf(path, sizeof path, "%s/%s", root, e->d_name);
-		found = strcasecmp(e->d_name, name) == 0 && stat(path, &st) == 0
-			&& S_ISDIR(st.st_mode);
-	}
-	if (d)
-		closedir(d);
-	if (!found)
-		return fail(RPC_S_SERVER_UNAVAILABLE);
-
+	if (stat(path, &st) != 0 || !S_ISDIR(st.st_mode))
+		return done(RPC_S_SERVER_UNAVAILABLE);
 	pthread_mutex_lock(&lock);
 	for (slot = 0; slot < nservers && servers[slot]; slot++)
 		;
-	if (slot == nservers) {
-		char **grown = realloc(servers, (nservers + 16) * sizeof *servers);
-
-		if (grown) {
-			memset(grown + nservers, 0, 16 * sizeof *servers);
-			servers = grown;
-			nservers += 16;
-		}
+	if (slot == nservers && (grown = realloc(servers, (nservers + 1) * sizeof *servers))) {
+		servers = grown;
+		servers[nservers++] = NULL;
 	}
-	if (slot < nservers)
-		servers[slot] = strdup(path);
-	found = slot < nservers && servers[slot];
+	found = slot < nservers && (servers[slot] = strdup(path));
 	pthread_mutex_unlock(&lock);
-	return found ? succeed() * (slot + 1) : fail(ERROR_NOT_ENOUGH_MEMORY);
+	if (!found)
+		return done(ERROR_NOT_ENOUGH_MEMORY);
+	done(0);
+	return slot + 1;
 }
 
 void WTSCloseServer(intptr_t h)
@@ -361,41 +365,30 @@ void WTSFreeMemory(void *memory)
 int WTSEnumerateSessions(intptr_t h, int reserved, int version,
 			 WTS_SESSION_INFO **sessions, int *count)
 {
-	char dir[PATH_MAX], *buf, *pos, *f[SESSION_FIELDS], *strings;
-	long size;
-	int lines = 1, n = 0;
+	char *buf, *pos, *f[SESSION_FIELDS], *strings;
+	int n = 0, fields;
 	WTS_SESSION_INFO *info;
 
 	*sessions = NULL;
 	*count = 0;
-	if (reserved != 0 || version != 1)
-		return fail(ERROR_INVALID_PARAMETER);
-	if (!server_dir(h, dir))
+	if (!(info = load_table(h, reserved, version, "sessions", sizeof *info, &buf, &strings)))
 		return 0;
-	if (!(buf = pos = slurp(dir, "sessions", &size)))
-		return fail(ERROR_FILE_NOT_FOUND);
-	for (char *p = buf; (p = strchr(p, '\n')); p++)
-		lines++;
-	if (!(info = malloc(lines * sizeof *info + size + 1))) {
-		free(buf);
-		return fail(ERROR_NOT_ENOUGH_MEMORY);
-	}
-	strings = (char *)(info + lines);
-	while (next_row(&pos, f, SESSION_FIELDS) == SESSION_FIELDS) {
-		info[n].SessionId = atoi(f[0]);
-		info[n].State = state_index(f[1]);
-		info[n].pWinStationName = append(&strings, f[3]);
-		n++;
-	}
+	for (pos = buf; (fields = next_row(&pos, f, SESSION_FIELDS)) >= 0; )
+		if (fields == SESSION_FIELDS) {
+			info[n].SessionId = atoi(f[0]);
+			info[n].State = state_index(f[1]);
+			info[n].pWinStationName = append(&strings, f[3]);
+			n++;
+		}
 	free(buf);
 	*sessions = info;
 	*count = n;
-	return succeed();
+	return done(0);
 }
 
 int WTSQuerySessionInformation(intptr_t h, int id, int info_class, void **data, int *size)
 {
-	char *buf, *f[SESSION_FIELDS], *domain, *user, *end;
+	char *buf, *f[SESSION_FIELDS], *domain, *user, *s, *end;
 	int32_t value[3];
 	unsigned char address[24] = { 0 };
 	WTSINFO *info;
@@ -417,8 +410,8 @@ int WTSQuerySessionInformation(intptr_t h, int id, int info_class, void **data, 
 	case 6:		/* WTSWinStationName */
 	case 7:		/* WTSDomainName */
 	case 10:	/* WTSClientName */
-		end = info_class == 5 ? user : info_class == 6 ? f[3] : info_class == 7 ? domain : f[4];
-		*data = copy(end, n = strlen(end) + 1);
+		s = info_class == 5 ? user : info_class == 6 ? f[3] : info_class == 7 ? domain : f[4];
+		*data = copy(s, n = strlen(s) + 1);
 		break;
 	case 14:	/* WTSClientAddress: family, then the IPv4 bytes at Address[2..5] */
 		if (inet_pton(AF_INET, f[5], address + 6) == 1)
@@ -449,45 +442,42 @@ int WTSQuerySessionInformation(intptr_t h, int id, int info_class, void **data, 
 		break;
 	default:
 		free(buf);
-		return fail(ERROR_INVALID_PARAMETER);
+		return done(ERROR_INVALID_PARAMETER);
 	}
 	free(buf);
 	if (!*data)
-		return fail(ERROR_NOT_ENOUGH_MEMORY);
+		return done(ERROR_NOT_ENOUGH_MEMORY);
 	*size = n;
-	return succeed();
+	return done(0);
 }
 
-static void put_filetime(unsigned char *at, int64_t ft)
-{
-	uint32_t half[2] = { (uint32_t)ft, (uint32_t)((uint64_t)ft >> 32) };
-
-	memcpy(at, half, sizeof half);
-}
-
+/* Fills the caller's WINSTATIONINFORMATIONW: LogonId at 72, the connect,
+ * disconnect, last input and logon FILETIMEs from 1216 on, the current time at
+ * 2344 (each a little-endian 64-bit value: low half first). */
 int WinStationQueryInformation(intptr_t h, int id, int info_class, unsigned char *data,
 			       int size, int *returned)
 {
 	char *buf, *f[SESSION_FIELDS];
 	int32_t logon_id = id;
+	int64_t times[4], now = filetime(time(NULL));
 
 	*returned = 0;
 	if (info_class != 8 || !data)
-		return fail(ERROR_INVALID_PARAMETER);
+		return done(ERROR_INVALID_PARAMETER);
 	if (size < WINSTATION_INFO_SIZE)
-		return fail(ERROR_INSUFFICIENT_BUFFER);
+		return done(ERROR_INSUFFICIENT_BUFFER);
 	if (!find_session(h, id, f, &buf))
 		return 0;
-	memset(data, 0, WINSTATION_INFO_SIZE);
-	memcpy(data + 72, &logon_id, 4);
-	put_filetime(data + 1216, filetime(atoll(f[10])));	/* ConnectTime */
-	put_filetime(data + 1224, 0);				/* DisconnectTime */
-	put_filetime(data + 1232, filetime(atoll(f[11])));	/* LastInputTime */
-	put_filetime(data + 1240, filetime(atoll(f[10])));	/* LoginTime */
-	put_filetime(data + 2344, filetime(time(NULL)));	/* CurrentTime */
+	times[0] = times[3] = filetime(atoll(f[10]));
+	times[1] = 0;
+	times[2] = filetime(atoll(f[11]));
 	free(buf);
+	memset(data, 0, WINSTATION_INFO_SIZE);
+	memcpy(data + 72, &logon_id, sizeof logon_id);
+	memcpy(data + 1216, times, sizeof times);
+	memcpy(data + 2344, &now, sizeof now);
 	*returned = WINSTATION_INFO_SIZE;
-	return succeed();
+	return done(0);
 }
 
 /* The lengths the caller passes count UTF-16 bytes, so the NUL-terminated
@@ -496,86 +486,67 @@ int WTSSendMessage(intptr_t h, int id, const char *title, int title_length,
 		   const char *message, int message_length, int style, int timeout,
 		   int *response, int wait)
 {
-	char dir[PATH_MAX], path[PATH_MAX], *buf, *f[SESSION_FIELDS], *t, *m;
-	FILE *out;
-	int ok;
+	char dir[PATH_MAX], path[PATH_MAX + 16], *t, *m;
+	FILE *out = NULL;
 
-	(void)title_length, (void)message_length, (void)style, (void)timeout;
-	if (!find_session(h, id, f, &buf))
+	if (!session_dir(h, id, dir))
 		return 0;
-	free(buf);
-	server_dir(h, dir);
 	snprintf(path, sizeof path, "%s/messages", dir);
 	t = one_field(title);
 	m = one_field(message);
-	ok = t && m && (out = fopen(path, "a"));
-	if (ok) {
+	if (t && m && (out = fopen(path, "a")))
 		fprintf(out, "%d\t%s\t%s\n", id, t, m);
-		ok = fclose(out) == 0;
-	}
 	free(t);
 	free(m);
-	if (!ok)
-		return fail(ERROR_FILE_NOT_FOUND);
+	if (!out || fclose(out) != 0)
+		return done(ERROR_FILE_NOT_FOUND);
 	if (response)
 		*response = wait ? IDTIMEOUT : IDASYNC;
-	return succeed();
+	return done(0);
 }
 
 int WTSLogoffSession(intptr_t h, int id, int wait)
 {
-	char dir[PATH_MAX], *buf, *f[SESSION_FIELDS];
+	char dir[PATH_MAX];
+	int removed;
 
-	(void)wait;
-	if (!find_session(h, id, f, &buf))
+	if (!session_dir(h, id, dir))
 		return 0;
-	free(buf);
-	server_dir(h, dir);
-	if (remove_lines(dir, "sessions", 0, id) < 0)
-		return fail(ERROR_FILE_NOT_FOUND);
-	remove_lines(dir, "processes", 1, id);
-	return succeed();
+	pthread_mutex_lock(&lock);	/* one rewrite at a time: they share a temp name */
+	removed = remove_lines(dir, "sessions", 0, id);
+	if (removed >= 0)
+		remove_lines(dir, "processes", 1, id);
+	pthread_mutex_unlock(&lock);
+	return done(removed >= 0 ? 0 : ERROR_FILE_NOT_FOUND);
 }
 
 /* Each process's user SID is a tagged copy of its account in the same block. */
 int WTSEnumerateProcessesW(intptr_t h, int reserved, int version,
 			   WTS_PROCESS_INFO **processes, int *count)
 {
-	char dir[PATH_MAX], *buf, *pos, *f[PROCESS_FIELDS], *strings;
-	long size;
-	int lines = 1, n = 0;
+	char *buf, *pos, *f[PROCESS_FIELDS], *strings;
+	int n = 0, fields;
 	WTS_PROCESS_INFO *info;
 
 	*processes = NULL;
 	*count = 0;
-	if (reserved != 0 || version != 1)
-		return fail(ERROR_INVALID_PARAMETER);
-	if (!server_dir(h, dir))
+	if (!(info = load_table(h, reserved, version, "processes",
+				sizeof *info + sizeof SID_TAG, &buf, &strings)))
 		return 0;
-	if (!(buf = pos = slurp(dir, "processes", &size)))
-		return fail(ERROR_FILE_NOT_FOUND);
-	for (char *p = buf; (p = strchr(p, '\n')); p++)
-		lines++;
-	if (!(info = malloc(lines * (sizeof *info + sizeof SID_TAG) + size + 1))) {
-		free(buf);
-		return fail(ERROR_NOT_ENOUGH_MEMORY);
-	}
-	strings = (char *)(info + lines);
-	while (next_row(&pos, f, PROCESS_FIELDS) == PROCESS_FIELDS) {
-		info[n].ProcessId = atoi(f[0]);
-		info[n].SessionId = atoi(f[1]);
-		info[n].pProcessName = append(&strings, f[3]);
-		info[n].pUserSid = NULL;
-		if (*f[2]) {
-			info[n].pUserSid = strings;
-			strings = stpcpy(stpcpy(strings, SID_TAG), f[2]) + 1;
+	for (pos = buf; (fields = next_row(&pos, f, PROCESS_FIELDS)) >= 0; )
+		if (fields == PROCESS_FIELDS) {
+			info[n].ProcessId = atoi(f[0]);
+			info[n].SessionId = atoi(f[1]);
+			info[n].pProcessName = append(&strings, f[3]);
+			info[n].pUserSid = *f[2] ? strings : NULL;
+			if (*f[2])
+				strings = stpcpy(stpcpy(strings, SID_TAG), f[2]) + 1;
+			n++;
 		}
-		n++;
-	}
 	free(buf);
 	*processes = info;
 	*count = n;
-	return succeed();
+	return done(0);
 }
 
 /* Resolves a SID from WTSEnumerateProcessesW back to its account (UTF-16). */
@@ -585,11 +556,10 @@ int LookupAccountSidW(const uint16_t *system, const char *sid, uint16_t *name, i
 	char *account, *d, *u;
 	int nd, nu, ok;
 
-	(void)system;
 	if (!sid || strncmp(sid, SID_TAG, strlen(SID_TAG)) != 0)
-		return fail(ERROR_NONE_MAPPED);
+		return done(ERROR_NONE_MAPPED);
 	if (!(account = strdup(sid + strlen(SID_TAG))))
-		return fail(ERROR_NOT_ENOUGH_MEMORY);
+		return done(ERROR_NOT_ENOUGH_MEMORY);
 	split_account(account, &d, &u);
 	nu = utf16(u, NULL);
 	nd = utf16(d, NULL);
@@ -602,12 +572,11 @@ int LookupAccountSidW(const uint16_t *system, const char *sid, uint16_t *name, i
 	*name_count = ok ? nu : nu + 1;
 	*domain_count = ok ? nd : nd + 1;
 	free(account);
-	return ok ? succeed() : fail(ERROR_INSUFFICIENT_BUFFER);
+	return done(ok ? 0 : ERROR_INSUFFICIENT_BUFFER);
 }
 
 /* user32: the tree view addressed is Mono's own, not a native control. */
 intptr_t SendMessage(void *window, unsigned message, intptr_t wparam, intptr_t lparam)
 {
-	(void)window, (void)message, (void)wparam, (void)lparam;
 	return 0;
 }

@@ -257,7 +257,17 @@ namespace TerminalServerUtility.Misc
 		/// </summary>
 		private static bool GetSetting(string SettingName)
 		{
-			return Convert.ToBoolean(ConfigurationManager.AppSettings[SettingName]);
+			return Convert.ToBoolean(ReadSetting(SettingName));
+		}
+
+		/// <summary>
+		/// Read from the exe's .config file itself: under Mono, RefreshSection leaves
+		/// ConfigurationManager.AppSettings with the values it first read. Null for a missing key.
+		/// </summary>
+		private static string ReadSetting(string SettingName)
+		{
+			KeyValueConfigurationElement setting = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[SettingName];
+			return setting == null ? null : setting.Value;
 		}
 
 		/// <summary>
@@ -278,7 +288,7 @@ namespace TerminalServerUtility.Misc
 
 		private static BaseUnit GetUnitSetting(string SettingName)
 		{
-			switch (ConfigurationManager.AppSettings[SettingName])
+			switch (ReadSetting(SettingName))
 			{
 				case "Byte" : return BaseUnit.Byte;
 				case "Kilobyte" : return BaseUnit.Kilobyte;

@@ -63,6 +63,10 @@ namespace RibbonStyle
             set { tabOverlap = value; }
         }
 
+        /// <summary>
+        /// Raises <see cref="SelectedTabChanged"/>; internal so that a <see cref="Tab"/> can
+        /// raise it when the selected tab's page is set.
+        /// </summary>
         protected internal virtual void OnSelectedTabChanged(EventArgs e)
         {
             EventHandler handler = SelectedTabChanged;
