@@ -49,12 +49,18 @@ namespace TerminalServerUtility.DAL
         }
 
         /// <summary>
-        /// Fits every column but the hidden first one to its header and cells.
+        /// Fits every column but the hidden first one to its header and cells, with room for the
+        /// image of a column that shows one.
         /// </summary>
         protected void AutoSize()
         {
             for (int i = 1; i < bindedListView.Columns.Count; i++)
-                bindedListView.Columns[i].Width = -2;
+            {
+                ColumnHeader header = bindedListView.Columns[i];
+                header.Width = -2;
+                if (header.ImageIndex >= 0 && bindedListView.SmallImageList != null)
+                    header.Width += bindedListView.SmallImageList.ImageSize.Width + 4;
+            }
         }
 
         /// <summary>
