@@ -41,12 +41,12 @@ namespace TerminalServerUtility
                 KeyValuePair<IntPtr, int> kvp = (KeyValuePair<IntPtr, int>)entry.Value;
                 tsh.SendMessage(kvp.Key, kvp.Value, txtTitle.Text, txtMessage.Text, MessageStyle.MB_OK | MessageStyle.MB_ICONINFORMATION);
             }
-            Dispose();
+            Close();
         }
 
         private void butCancel_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void InitializeComponent()

@@ -217,13 +217,12 @@ namespace TerminalServerUtility
         }
 
         /// <summary>
-        /// Closes and releases the form without writing anything, so any ticks changed since
-        /// opening are dropped. The instance cannot be shown again afterwards; open a new
-        /// frmOptions each time.
+        /// Closes the form without writing anything, so any ticks changed since opening are
+        /// dropped. Open a new frmOptions each time.
         /// </summary>
         private void butCancel_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         /// <summary>

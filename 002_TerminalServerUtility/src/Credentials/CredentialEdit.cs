@@ -54,7 +54,7 @@ namespace TerminalServerUtility.Credentials
 
         private void butCancel_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void butOK_Click(object sender, EventArgs e)

@@ -52,7 +52,7 @@ namespace TerminalServerUtility.Display
 
         private void butCancel_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void butOK_Click(object sender, EventArgs e)

@@ -67,14 +67,14 @@ namespace TerminalServerUtility.Servers
 
         private void butCancel_Click (object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void butOK_Click (object sender, EventArgs e)
         {
             Persiste();
 
-            // Cancel's handler disposes the form, which closes the dialog after the save.
+            // Cancel's handler closes the dialog after the save.
             butCancel_Click(this, new EventArgs());
         }
 
