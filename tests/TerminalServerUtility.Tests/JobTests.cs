@@ -96,6 +96,7 @@ namespace TerminalServerUtility.Tests
                 Click(d, "butOK");
             });
             Handler(main, "mnuNewCredential_Click");
+            Assert.True(main.Enabled);
 
             Assert.NotNull(Node(main, "tnCredential", "ops"));
             CredentialHelper ch = new CredentialHelper();
@@ -123,6 +124,7 @@ namespace TerminalServerUtility.Tests
                 Click(d, "butOK");
             });
             Handler(main, "mnuNewDisplay_Click");
+            Assert.True(main.Enabled);
 
             Assert.NotNull(Node(main, "tnDisplays", "wide"));
             System.Data.DataRow row = new DisplayHelper().GetRow("wide");
@@ -143,6 +145,7 @@ namespace TerminalServerUtility.Tests
                 Click(d, "butOK");
             });
             Handler(main, "mnuNewServer_Click");
+            Assert.True(main.Enabled);
 
             Assert.NotNull(Node(main, "tnServers", "Server 3"));
             System.Data.DataRow row = new ServerHelper().GetRow("Server 3");
@@ -176,13 +179,23 @@ namespace TerminalServerUtility.Tests
         [Fact]
         public void Job07_ProcessesTabListsEveryProcessWithItsFigures()
         {
-            frmMain main = Load("tabProcesses", "lvwProcess", Processes, "Server 1");
-            string[] process = Lines("tsrv01", "processes").First(p => p[4] != "-");
-            string[] row = Cells(Field<UCListView>(main, "lvwProcess").Items.Cast<ListViewItem>().First(i => i.SubItems[4].Text == process[0]));
-            Assert.Equal(new[] { "tsrv01", process[2].Split('\\')[1], process[1], process[0], process[4] }, row.Skip(1).Take(5));
-            Assert.Equal(UnitHelper.ConvertToBaseUnit(int.Parse(process[5])), row[6]);
-            Assert.Equal(UnitHelper.ConvertToBaseUnit(int.Parse(process[8])), row[9]);
-            Assert.Equal(new[] { process[10], process[11] }, row.Skip(11).Take(2));
+            frmMain main = Load("tabProcesses", "lvwProcess", Processes, "Server 1", "Server 2");
+            // Each refresh runs both servers' workers at once: rounds of them catch one worker
+            // reading the stored servers and credentials while the other refills them.
+            for (int round = 0; round < 20; round++)
+            {
+                foreach (string server in new[] { "tsrv01", "tsrv02" })
+                {
+                    string[] process = Lines(server, "processes").First(p => p[4] != "-");
+                    string[] row = Cells(Field<UCListView>(main, "lvwProcess").Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == server && i.SubItems[4].Text == process[0]));
+                    Assert.Equal(new[] { server, process[2].Split('\\')[1], process[1], process[0], process[4] }, row.Skip(1).Take(5));
+                    Assert.Equal(UnitHelper.ConvertToBaseUnit(int.Parse(process[5])), row[6]);
+                    Assert.Equal(UnitHelper.ConvertToBaseUnit(int.Parse(process[8])), row[9]);
+                    Assert.Equal(new[] { process[10], process[11] }, row.Skip(11).Take(2));
+                }
+                Handler(main, "rButRefresh_Click");
+                PumpUntil(() => Field<UCListView>(main, "lvwProcess").Items.Count == Processes("tsrv01") + Processes("tsrv02"));
+            }
         }
 
         [Fact]
@@ -225,6 +238,7 @@ namespace TerminalServerUtility.Tests
                     Click(d, "butOK");
                 });
                 Handler(main, "rbutColumns_Click");
+                Assert.True(main.Enabled);
                 Assert.False(ConfigurationHelper.ShowUserStateColumn);
 
                 Handler(main, "rButRefresh_Click");
@@ -273,6 +287,7 @@ namespace TerminalServerUtility.Tests
                 Click(d, "butOK");
             });
             Handler(main, "rbutSendMessage_Click");
+            Assert.True(main.Enabled);
 
             Assert.Equal(rows.Select(r => r.SubItems[4].Text + "|Maintenance|Please log off").OrderBy(s => s),
                          Lines("tsrv01", "messages").Select(m => string.Join("|", m)).OrderBy(s => s));

@@ -15,6 +15,12 @@ namespace TerminalServerUtility.DAL
     /// </summary>
     internal class LoadProcessWorker : BackgroundWorker
     {
+        /// <summary>
+        /// The stored servers and credentials are static tables that each helper's constructor
+        /// refills, so the workers of several servers look them up one at a time.
+        /// </summary>
+        private static readonly object storeLock = new object();
+
         private readonly UCListView bindedListView;
         private readonly string server;
 
@@ -32,7 +38,10 @@ namespace TerminalServerUtility.DAL
                 Log.Debug(MethodBase.GetCurrentMethod(), server);
                 IntPtr hServer = new TSHelper().Open(server);
                 ProcessesServer processesServer = new ProcessesServer(server);
-                processesServer.Refresh();
+                lock (storeLock)
+                {
+                    processesServer.Refresh();
+                }
                 foreach (ProcessInfo pi in WTSProcess.GetAllAccountProcesses(hServer))
                 {
                     InfoOfProcess info = processesServer.FindProcess(pi.Pid);
