@@ -55,10 +55,10 @@ namespace TerminalServerUtility
             this.txtMessage = new TextBox();
             this.butOK = new Button();
             this.butCancel = new Button();
-            this.Controls.Add(new Label { Text = "Title", Location = new Point(12, 12), Size = new Size(60, 13) });
+            this.Controls.Add(new Label { Text = "Title", Location = new Point(12, 12), Size = new Size(60, 13), AutoSize = true });
             this.txtTitle.Location = new Point(78, 9);
             this.txtTitle.Size = new Size(375, 20);
-            this.Controls.Add(new Label { Text = "Message", Location = new Point(12, 38), Size = new Size(60, 13) });
+            this.Controls.Add(new Label { Text = "Message", Location = new Point(12, 38), Size = new Size(60, 13), AutoSize = true });
             this.txtMessage.Location = new Point(78, 35);
             this.txtMessage.Multiline = true;
             this.txtMessage.Size = new Size(375, 120);

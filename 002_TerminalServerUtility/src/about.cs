@@ -18,6 +18,7 @@ namespace TerminalServerUtility
             this.butOK = new Button();
             this.lblProduct.Location = new Point(12, 12);
             this.lblProduct.Size = new Size(276, 40);
+            this.lblProduct.AutoSize = true;
             this.lblProduct.Text = "Terminal Server Utility" + Environment.NewLine + "Version " + Application.ProductVersion;
             this.butOK.DialogResult = DialogResult.OK;
             this.butOK.Location = new Point(213, 60);
@@ -25,6 +26,7 @@ namespace TerminalServerUtility
             this.Controls.Add(this.lblProduct);
             this.Controls.Add(this.butOK);
             this.AcceptButton = this.butOK;
+            this.AutoSize = true;
             this.ClientSize = new Size(300, 95);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;

@@ -107,7 +107,7 @@ namespace TerminalServerUtility.Credentials
             string[] labels = { "Name", "Description", "User name", "Password", "Domain" };
             for (int i = 0; i < boxes.Length; i++)
             {
-                this.Controls.Add(new Label { Text = labels[i], Location = new Point(12, 12 + i * 26), Size = new Size(90, 13) });
+                this.Controls.Add(new Label { Text = labels[i], Location = new Point(12, 12 + i * 26), Size = new Size(90, 13), AutoSize = true });
                 boxes[i].Location = new Point(114, 9 + i * 26);
                 boxes[i].Size = new Size(339, 20);
                 this.Controls.Add(boxes[i]);

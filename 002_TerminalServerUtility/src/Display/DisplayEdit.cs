@@ -103,7 +103,7 @@ namespace TerminalServerUtility.Display
             string[] labels = { "Name", "Width", "Height" };
             for (int i = 0; i < inputs.Length; i++)
             {
-                this.Controls.Add(new Label { Text = labels[i], Location = new Point(12, 12 + i * 26), Size = new Size(90, 13) });
+                this.Controls.Add(new Label { Text = labels[i], Location = new Point(12, 12 + i * 26), Size = new Size(90, 13), AutoSize = true });
                 inputs[i].Location = new Point(114, 9 + i * 26);
                 inputs[i].Size = new Size(200, 20);
                 this.Controls.Add(inputs[i]);
