@@ -190,7 +190,7 @@ namespace TerminalServerUtility.Tests
                     string[] row = Cells(Field<UCListView>(main, "lvwProcess").Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == server && i.SubItems[4].Text == process[0]));
                     Assert.Equal(new[] { server, process[2].Split('\\')[1], process[1], process[0], process[4] }, row.Skip(1).Take(5));
                     Assert.Equal(UnitHelper.ConvertToBaseUnit(int.Parse(process[5])), row[6]);
-                    Assert.Equal(UnitHelper.ConvertToBaseUnit(int.Parse(process[8])), row[9]);
+                    Assert.Equal(UnitHelper.ConvertToBaseUnit(long.Parse(process[8]) * 1024), row[9]);
                     Assert.Equal(new[] { process[10], process[11] }, row.Skip(11).Take(2));
                 }
                 Handler(main, "rButRefresh_Click");

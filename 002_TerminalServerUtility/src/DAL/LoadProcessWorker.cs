@@ -70,16 +70,17 @@ namespace TerminalServerUtility.DAL
 
         /// <summary>
         /// The figure of a column from 5 on: memory in the chosen unit, then threads and handles.
+        /// The working set is in bytes; the other four memory figures are in kilobytes.
         /// </summary>
         private static string Figure(InfoOfProcess info, int id)
         {
             switch (id)
             {
                 case 5: return UnitHelper.ConvertToBaseUnit(info.WorkingSetSize);
-                case 6: return UnitHelper.ConvertToBaseUnit(info.PeakWorkingSetSize);
-                case 7: return UnitHelper.ConvertToBaseUnit(info.PageFileUsage);
-                case 8: return UnitHelper.ConvertToBaseUnit(info.PeakPageFileSystem);
-                case 9: return UnitHelper.ConvertToBaseUnit(info.VirtualSize);
+                case 6: return UnitHelper.ConvertToBaseUnit(info.PeakWorkingSetSize * 1024L);
+                case 7: return UnitHelper.ConvertToBaseUnit(info.PageFileUsage * 1024L);
+                case 8: return UnitHelper.ConvertToBaseUnit(info.PeakPageFileSystem * 1024L);
+                case 9: return UnitHelper.ConvertToBaseUnit(info.VirtualSize * 1024L);
                 case 10: return info.ThreadCount.ToString();
                 default: return info.HandleCount.ToString();
             }

@@ -8,7 +8,7 @@ namespace TerminalServerUtility.Misc
         /// Each step divides integers and truncates: 1,572,864 bytes in Megabyte mode give 1536,
         /// then 1, shown as "1 Mb". A result of zero prints no digits, only the unit.
         /// </summary>
-        public static string ConvertToBaseUnit(int ByteValue)
+        public static string ConvertToBaseUnit(long ByteValue)
         {
             switch (ConfigurationHelper.Unit)
             {
