@@ -2143,6 +2143,11 @@ namespace TerminalServerUtility
 			String DisplayId = serverRow["Display_FK"].ToString();
 			DAL.DisplayHelper displayHelper = new DAL.DisplayHelper();
 			DataRow displayRow = displayHelper.GetRow(DisplayId);
+			if (credentialRow == null || displayRow == null)
+			{
+				MessageBox.Show("This server has no credential or display. Please edit the server to choose them.", "Console Admin Terminal Server", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
 
 			String strServerName = serverRow["ServerName"].ToString();
 			String strUserName = credentialRow["UserName"].ToString();
@@ -2217,8 +2222,9 @@ namespace TerminalServerUtility
 
 		/// <summary>
 		/// Column 5 holds the executable path. The last path segment, minus its last four
-		/// characters, is passed on: "C:\Windows\notepad.exe" gives "notepad". Any exception,
-		/// including an empty selection, is swallowed and nothing is shown.
+		/// characters, is passed on with the row's server handle: "C:\Windows\notepad.exe" gives
+		/// "notepad". Any exception, including an empty selection, is swallowed and nothing is
+		/// shown.
 		/// </summary>
 		private void mnuProcessInfo_Click(object sender, EventArgs e)
 		{
@@ -2232,7 +2238,7 @@ namespace TerminalServerUtility
 					String name = filenameSplit[filenameSplit.Length - 1];
 					name = name.Substring(0, name.Length - 4);
 					Misc.frmProcessInfo pi = new Misc.frmProcessInfo();
-					pi.PrivateShowDialog(name);
+					pi.PrivateShowDialog(name, ((KeyValuePair<IntPtr, int>)lvi.Tag).Key);
 				}
 			}
 			catch

@@ -57,16 +57,17 @@ typedef struct {
 	void *pUserSid;
 } WTS_PROCESS_INFO;
 
+/* WTSINFOA: Mono marshals the program's CharSet.Auto as single-byte characters. */
 typedef struct {
-	int32_t State, SessionId, IncomingBytes, OutgoingBytes;
+	int32_t State, SessionId, IncomingBytes, OutgoingBytes, IncomingFrames, OutgoingFrames;
 	int32_t IncomingCompressedBytes, OutgoingCompressedBytes;
-	char *WinStationName, *Domain, *UserName;
+	char WinStationName[32], Domain[17], UserName[21];
 	int64_t ConnectTime, DisconnectTime, LastInputTime, LogonTime, CurrentTime;
 } WTSINFO;
 
 _Static_assert(sizeof(WTS_SESSION_INFO) == 24, "WTS_SESSION_INFO layout");
 _Static_assert(sizeof(WTS_PROCESS_INFO) == 24, "WTS_PROCESS_INFO layout");
-_Static_assert(sizeof(WTSINFO) == 88, "WTSINFO layout");
+_Static_assert(sizeof(WTSINFO) == 144, "WTSINFO layout");
 
 static const char *states[] = { "Active", "Connected", "ConnectQuery", "Shadow",
 	"Disconnected", "Idle", "Listen", "Reset", "Down", "Init" };
@@ -388,7 +389,7 @@ int WTSEnumerateSessions(intptr_t h, int reserved, int version,
 
 int WTSQuerySessionInformation(intptr_t h, int id, int info_class, void **data, int *size)
 {
-	char *buf, *f[SESSION_FIELDS], *domain, *user, *s, *end;
+	char *buf, *f[SESSION_FIELDS], *domain, *user, *s;
 	int32_t value[3];
 	unsigned char address[24] = { 0 };
 	WTSINFO *info;
@@ -424,18 +425,16 @@ int WTSQuerySessionInformation(intptr_t h, int id, int info_class, void **data, 
 		value[2] = atoi(f[8]);
 		*data = copy(value, n = 12);
 		break;
-	case 24:	/* WTSSessionInfo, its strings kept after the structure */
-		n = sizeof *info + strlen(f[3]) + strlen(domain) + strlen(user) + 3;
-		if (!(*data = info = calloc(1, n)))
+	case 24:	/* WTSSessionInfo, its names cut to their arrays */
+		if (!(*data = info = calloc(1, n = sizeof *info)))
 			break;
-		end = (char *)(info + 1);
 		info->State = state_index(f[1]);
 		info->SessionId = atoi(f[0]);
 		info->IncomingBytes = strtoul(f[12], NULL, 10);
 		info->OutgoingBytes = strtoul(f[13], NULL, 10);
-		info->WinStationName = append(&end, f[3]);
-		info->Domain = append(&end, domain);
-		info->UserName = append(&end, user);
+		snprintf(info->WinStationName, sizeof info->WinStationName, "%s", f[3]);
+		snprintf(info->Domain, sizeof info->Domain, "%s", domain);
+		snprintf(info->UserName, sizeof info->UserName, "%s", user);
 		info->ConnectTime = info->LogonTime = filetime(atoll(f[10]));
 		info->LastInputTime = filetime(atoll(f[11]));
 		info->CurrentTime = filetime(time(NULL));

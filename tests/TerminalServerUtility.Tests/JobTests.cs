@@ -150,6 +150,15 @@ namespace TerminalServerUtility.Tests
             Assert.NotNull(Node(main, "tnServers", "Server 3"));
             System.Data.DataRow row = new ServerHelper().GetRow("Server 3");
             Assert.Equal(new[] { "tsrv03", "admin", "default" }, new[] { row["ServerName"].ToString(), row["Credential_FK"].ToString(), row["Display_FK"].ToString() });
+
+            // With no display picked, the server is saved without one.
+            WhenShown<ServeurEdit>(d =>
+            {
+                SetText(d, "txtName", "Server 4");
+                Click(d, "butOK");
+            });
+            Handler(main, "mnuNewServer_Click");
+            Assert.Equal("", new ServerHelper().GetRow("Server 4")["Display_FK"]);
         }
 
         [Fact]
@@ -162,6 +171,8 @@ namespace TerminalServerUtility.Tests
             DateTime logon = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(long.Parse(session[10])).ToLocalTime();
             Assert.Equal(new[] { "", "tsrv01", session[3], user, session[0], session[1], logon.ToString() }, row.Where((c, i) => i != 6));
             Assert.NotEqual("", row[6]);
+            // A session that the server does not have gives no times.
+            Assert.Null(new RemoteDesktopServicesSessionInfo(new TSHelper().Open("tsrv01"), 99).GetTimeInfo());
         }
 
         [Fact]
@@ -172,7 +183,7 @@ namespace TerminalServerUtility.Tests
             string[] row = Cells(Field<UCListView>(main, "lvwSessions").Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == session[0]));
             Assert.Equal(new[] { "tsrv01", session[2].Split('\\')[1], session[0], session[1], session[4] }, row.Skip(1).Take(5));
             Assert.Equal(session[5], row[8]);
-            Assert.Equal(new[] { session[6], session[7] }, row.Skip(12).Take(2));
+            Assert.Equal(new[] { session[6], session[7], session[8] }, row.Skip(12).Take(3));
             Assert.Equal(session[9], row[15]);
         }
 
@@ -320,19 +331,26 @@ namespace TerminalServerUtility.Tests
         [Fact]
         public void Job15_ProcessInfoShowsTheSelectedProcess()
         {
-            frmMain main = Load("tabProcesses", "lvwProcess", Processes, "Server 1");
-            string[] process = Lines("tsrv01", "processes").First(p => p[4] != "-" && Lines("tsrv01", "processes").Count(q => q[3] == p[3]) == 1);
-            Field<UCListView>(main, "lvwProcess").Items.Cast<ListViewItem>().First(i => i.SubItems[4].Text == process[0]).Selected = true;
-            ProcessInfo shown = null;
-            WhenShown<frmProcessInfo>(d =>
+            // With both servers listed, a process of each is asked for, the server loaded first
+            // too, and an image whose extension is in capitals.
+            frmMain main = Load("tabProcesses", "lvwProcess", Processes, "Server 1", "Server 2");
+            UCListView list = Field<UCListView>(main, "lvwProcess");
+            foreach (string[] pick in new[] { new[] { "tsrv01", "WINWORD.EXE" }, new[] { "tsrv02", "calc.exe" } })
             {
-                shown = (ProcessInfo)Field<PropertyGrid>(d, "pgInfo").SelectedObject;
-                d.Close();
-            });
-            Handler(main, "mnuProcessInfo_Click");
+                string[] process = Lines(pick[0], "processes").First(p => p[3] == pick[1]);
+                list.SelectedItems.Clear();
+                list.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == pick[0] && i.SubItems[4].Text == process[0]).Selected = true;
+                ProcessInfo shown = null;
+                WhenShown<frmProcessInfo>(d =>
+                {
+                    shown = (ProcessInfo)Field<PropertyGrid>(d, "pgInfo").SelectedObject;
+                    d.Close();
+                });
+                Handler(main, "mnuProcessInfo_Click");
 
-            Assert.Equal(new[] { process[0], process[1], process[2] },
-                         new[] { shown.Pid.ToString(), shown.SessionId.ToString(), shown.Domain + "\\" + shown.Account });
+                Assert.Equal(new[] { process[0], process[1], process[2] },
+                             new[] { shown.Pid.ToString(), shown.SessionId.ToString(), shown.Domain + "\\" + shown.Account });
+            }
         }
 
         [Fact]
@@ -344,6 +362,21 @@ namespace TerminalServerUtility.Tests
             string[] lines = File.ReadAllLines(Path.Combine(Root, "tsu.xls"));
             Assert.Equal(string.Join("\t", Field<UCListView>(main, "lvwUsers").Columns.Cast<ColumnHeader>().Skip(1).Select(c => c.Text)), lines[0]);
             Assert.Equal(Field<UCListView>(main, "lvwUsers").Items.Cast<ListViewItem>().Select(i => string.Join("\t", Cells(i).Skip(1))), lines.Skip(1));
+        }
+
+        [Fact]
+        public void Job17_ServerWhoseDisplayIsGoneIsNotOpened()
+        {
+            StoreServers();
+            DisplayHelper dh = new DisplayHelper();
+            dh.GetRow("default").Delete();
+            dh.Persist();
+            frmMain main = ShowMain();
+            Select(main, Node(main, "tnServers", "Server 1"));
+            AnswerMessageBox("OK");
+            Handler(main, "mnuOpenRDPSession_Click");
+            Assert.True(main.Enabled);
+            Assert.Empty(Application.OpenForms.OfType<TS.RdpClientWindow>());
         }
 
         [Fact]

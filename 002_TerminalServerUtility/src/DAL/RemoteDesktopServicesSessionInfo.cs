@@ -104,8 +104,8 @@ namespace TerminalServerUtility.DAL
             //gets Connect State
             get
             {
-                // When the state query fails GetCONNECTSTATE falls back to WTSActive, so a failed
-                // read shows "Active" rather than "Unknown".
+                // When the state query fails GetCONNECTSTATE returns a value outside the enum, so a
+                // failed read shows "Unknown".
                 switch (GetCONNECTSTATE())
                 {
                     case WTS_CONNECTSTATE_CLASS.WTSActive:
@@ -181,8 +181,8 @@ namespace TerminalServerUtility.DAL
         }
 
         /// <summary>
-        /// Maps the raw ColorDepth code to bits per pixel, e.g. 4 gives 16 and 16 gives 15; any
-        /// unlisted code, including 0 from a failed read, yields 0.
+        /// Maps the raw ColorDepth code to bits per pixel, e.g. 4 gives 16, 16 gives 15 and 32
+        /// gives 32; any unlisted code, including 0 from a failed read, yields 0.
         /// </summary>
         public int ColorDepth
         {
@@ -201,6 +201,10 @@ namespace TerminalServerUtility.DAL
                         return 24;
                     case 16:
                         return 15;
+                    case 24:
+                        return 24;
+                    case 32:
+                        return 32;
                     default:
                         return 0;
                 }
@@ -273,7 +277,7 @@ namespace TerminalServerUtility.DAL
             }
             else
             {
-                return WTS_CONNECTSTATE_CLASS.WTSActive;
+                return (WTS_CONNECTSTATE_CLASS)(-1);
             }
         }
 
@@ -283,7 +287,8 @@ namespace TerminalServerUtility.DAL
             Int32 length = 0;
             NativeMethods.WTSQuerySessionInformation(this.hServer, this.sess, WTS_INFO_CLASS.WTSClientAddress, out buffer, out length);
             // The size check rejects a buffer whose length does not match the managed struct, so a
-            // layout mismatch yields a default struct instead of garbage.
+            // layout mismatch yields a default struct instead of garbage. Either way the buffer is
+            // freed.
             if ((buffer != IntPtr.Zero) && (length == Marshal.SizeOf(typeof(WTS_CLIENT_ADDRESS))))
             {
                 // Copy out before WTSFreeMemory, because the buffer is invalid afterwards.
@@ -291,6 +296,8 @@ namespace TerminalServerUtility.DAL
                 NativeMethods.WTSFreeMemory(buffer);
                 return sAddress;
             }
+            if (buffer != IntPtr.Zero)
+                NativeMethods.WTSFreeMemory(buffer);
             return new WTS_CLIENT_ADDRESS();        
         }
 
@@ -300,13 +307,15 @@ namespace TerminalServerUtility.DAL
             Int32 length = 0;
             NativeMethods.WTSQuerySessionInformation(this.hServer, this.sess, WTS_INFO_CLASS.WTSClientDisplay, out buffer, out length);
             // Same length guard as for the client address: only a buffer of exactly the struct
-            // size is copied.
+            // size is copied, and any buffer is freed.
             if ((buffer != IntPtr.Zero) && (length == Marshal.SizeOf(typeof(WTS_CLIENT_DISPLAY))))
             {
                 WTS_CLIENT_DISPLAY  sAddress = (WTS_CLIENT_DISPLAY)Marshal.PtrToStructure(buffer, typeof(WTS_CLIENT_DISPLAY));
                 NativeMethods.WTSFreeMemory(buffer);
                 return sAddress;
             }
+            if (buffer != IntPtr.Zero)
+                NativeMethods.WTSFreeMemory(buffer);
             return new WTS_CLIENT_DISPLAY();
         }
         #endregion Key Method
@@ -344,9 +353,9 @@ namespace TerminalServerUtility.DAL
             NativeMethods.WTSQuerySessionInformation(hServer, sess, ClassInfo, out ppSrv, out length);
             if (ppSrv != IntPtr.Zero)
             {
-                // PtrToStringAuto with the byte length as character count may read past the
+                // The length is in bytes, so it is turned into characters; the count takes in the
                 // terminator, so the string is cut at the first NUL below.
-                string sTmp = Marshal.PtrToStringAuto(ppSrv, length);
+                string sTmp = Marshal.PtrToStringAuto(ppSrv, length / Marshal.SystemDefaultCharSize);
                 // IndexOf returns -1 when no NUL is present, and Substring then throws
                 // ArgumentOutOfRangeException.
                 sTmp = sTmp.Substring(0, sTmp.IndexOf(char.ConvertFromUtf32(0)));
@@ -412,11 +421,10 @@ namespace TerminalServerUtility.DAL
                     // Caller-allocated buffer sized to WINSTATIONINFORMATIONW;
                     // WinStationQueryInformation fills it rather than allocating its own.
                     IntPtr ptrLParam = Marshal.AllocHGlobal(length);
-                    NativeMethods.WinStationQueryInformation(hServer, sess, WINSTATIONINFOCLASS.WinStationInformation,
-                                                 ptrLParam, length, out bytesReturned);
-                    // AllocHGlobal throws on failure rather than returning zero, so this test
-                    // passes once allocation succeeds; the query's own result is not checked.
-                    if (ptrLParam != IntPtr.Zero)
+                    // Only a query that succeeded has filled the buffer; otherwise it is freed
+                    // and null is returned.
+                    if (NativeMethods.WinStationQueryInformation(hServer, sess, WINSTATIONINFOCLASS.WinStationInformation,
+                                                 ptrLParam, length, out bytesReturned))
                     {
                         WINSTATIONINFORMATIONW sWinStationInfo =
                             (WINSTATIONINFORMATIONW)Marshal.PtrToStructure(ptrLParam, typeof(WINSTATIONINFORMATIONW));
@@ -434,6 +442,8 @@ namespace TerminalServerUtility.DAL
                         // moment the times were read.
                         resultat.state = GetCONNECTSTATE();
                     }
+                    else
+                        Marshal.FreeHGlobal(ptrLParam);
                 }
                 catch (Exception exc)
                 {

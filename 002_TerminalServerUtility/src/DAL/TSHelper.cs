@@ -125,10 +125,10 @@ namespace TerminalServerUtility.DAL
 				WTS_INFO_CLASS.WTSUserName, out buffer, out bytesReturned);
 			if (buffer != IntPtr.Zero)
 			{
-				// The count passed here is in bytes but is read as a number of characters, so the
-				// string can run past the name. Cutting at the first NUL keeps only the name. If
-				// no NUL is found, IndexOf gives -1 and Substring throws.
-				accountName = Marshal.PtrToStringAuto(buffer,bytesReturned);
+				// The count returned is in bytes, so it is turned into characters; it takes in the
+				// NUL, and cutting at the first NUL keeps only the name. If no NUL is found,
+				// IndexOf gives -1 and Substring throws.
+				accountName = Marshal.PtrToStringAuto(buffer,bytesReturned / Marshal.SystemDefaultCharSize);
 				
 				accountName = accountName.Substring(0, accountName.IndexOf(Char.ConvertFromUtf32(0x00)));
 				// WTSFreeMemory must release the buffer, because the GC does not manage memory

@@ -57,11 +57,13 @@ namespace TerminalServerUtility.DAL
         #region Members Variables.
 
         /// <summary>
-        /// The list is replaced only by GetAllAccountProcesses. The RetrieveProcessInfo overloads
-        /// call it only before the first fill.
+        /// The list is replaced only by GetAllAccountProcesses, which keeps the server handle it
+        /// was filled from. The RetrieveProcessInfo overloads call it before the first fill and
+        /// for another server.
         /// </summary>
         private static List<ProcessInfo> _ProcessInfoCollection = new List<ProcessInfo>();
         private static bool _HasGettedProcesses;
+        private static IntPtr _ProcessesServer;
 
         /// <summary>
         /// These pass the search key to the Find predicates, so each lookup sets one just before
@@ -141,24 +143,25 @@ namespace TerminalServerUtility.DAL
             // A failed enumeration still replaces the list with an empty one and marks it filled.
             _ProcessInfoCollection = pis;
             _HasGettedProcesses = true;
+            _ProcessesServer = hServer;
 
             return pis.ToArray();
         }
 
         public static ProcessInfo RetrieveProcessInfo(IntPtr hServer, string processname)
         {
-            if (!_HasGettedProcesses)
+            if (!_HasGettedProcesses || hServer != _ProcessesServer)
                 GetAllAccountProcesses(hServer);
 
             _MatchProcessName = processname;
             // Find returns null when nothing matches and the first entry when names repeat. The
-            // comparison is case-sensitive.
+            // comparison ignores case, as Windows file names do.
             return (_ProcessInfoCollection.Find(MatchInfoFromProcessName));
         }
 
         public static ProcessInfo RetrieveProcessInfo(IntPtr hServer, int pid)
         {
-            if (!_HasGettedProcesses)
+            if (!_HasGettedProcesses || hServer != _ProcessesServer)
                 GetAllAccountProcesses(hServer);
 
             _MatchProcessID = pid;
@@ -169,7 +172,7 @@ namespace TerminalServerUtility.DAL
 
         private static bool MatchInfoFromProcessName(ProcessInfo pi)
         {
-            if (pi.ProcessName.Equals(_MatchProcessName))
+            if (pi.ProcessName.Equals(_MatchProcessName, StringComparison.OrdinalIgnoreCase))
                 return true;
             return false;
         }

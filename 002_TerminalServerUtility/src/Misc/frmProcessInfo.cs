@@ -24,12 +24,12 @@ namespace TerminalServerUtility.Misc
         }
 
         /// <summary>
-        /// name is the image name without its extension; the processes are listed under the
-        /// executable's name, ".exe" included.
+        /// name is the image name without its extension; the processes of the server that
+        /// hServer stands for are listed under the executable's name, ".exe" included.
         /// </summary>
-        public void PrivateShowDialog(string name)
+        public void PrivateShowDialog(string name, IntPtr hServer)
         {
-            pgInfo.SelectedObject = WTSProcess.RetrieveProcessInfo(IntPtr.Zero, name + ".exe");
+            pgInfo.SelectedObject = WTSProcess.RetrieveProcessInfo(hServer, name + ".exe");
             Text = name;
             ShowDialog();
         }

@@ -155,6 +155,8 @@ namespace TerminalServerUtility.Process
 						Log.Error(MethodBase.GetCurrentMethod(), Ex.Message + " " + Ex.StackTrace);
 					}
 				}
+				processesMemory.Dispose();
+				searcher.Dispose();
 			}
 			catch (Exception Ex)
 			{

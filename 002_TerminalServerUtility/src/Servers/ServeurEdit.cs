@@ -85,14 +85,14 @@ namespace TerminalServerUtility.Servers
                 sh.Add(txtName.Text,
                        txtServerName.Text,
                        cboCredential.SelectedItem.ToString(),
-                       cboDisplay.SelectedItem.ToString());
+                       Convert.ToString(cboDisplay.SelectedItem));
             }
             else
             {
                 dr["Name"] = txtName.Text;
                 dr["ServerName"] = txtServerName.Text;
-                dr["Credential_FK"] = cboCredential.SelectedItem.ToString();
-                dr["Display_FK"] = cboDisplay.SelectedItem.ToString();
+                dr["Credential_FK"] = Convert.ToString(cboCredential.SelectedItem);
+                dr["Display_FK"] = Convert.ToString(cboDisplay.SelectedItem);
                 dr.AcceptChanges();
             }
             sh.Persist();
