@@ -71,8 +71,7 @@ namespace AxMSTSCLib
             {
                 throw new AxHost.InvalidActiveXStateException(StringPool.j(-236151346), AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            MSTSCLib.ControlCloseStatus status2 = this.ocx.RequestClose();
-            return status2;
+            return this.ocx.RequestClose();
         }
 
         /// <summary>
@@ -293,8 +292,7 @@ namespace AxMSTSCLib
             {
                 throw new AxHost.InvalidActiveXStateException(StringPool.j(-236151379), AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int status = this.ocx.GetVirtualChannelOptions(chanName);
-            return status;
+            return this.ocx.GetVirtualChannelOptions(chanName);
         }
 
         /// <summary>

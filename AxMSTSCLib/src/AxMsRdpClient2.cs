@@ -3,9 +3,6 @@ using System.Runtime.CompilerServices;
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using axHost = System.Windows.Forms.AxHost;
-using TSClient = MSTSCLib;
-using AxMSTSCLib;
 
 namespace AxMSTSCLib
 {
@@ -24,7 +21,7 @@ namespace AxMSTSCLib
         /// nothing in this class. Every member checks it first, so the order of use is: let the
         /// control create its component, then read or write settings.
         /// </summary>
-        private TSClient.IMsRdpClient2 ocx;
+        private MSTSCLib.IMsRdpClient2 ocx;
         private AxMsRdpClient2EventMulticaster eventMulticaster;
         private AxHost.ConnectionPointCookie cookie;
         /// <summary>
@@ -66,17 +63,17 @@ namespace AxMSTSCLib
                 // The same guard precedes every member. Access before the component exists throws
                 // InvalidActiveXStateException naming the member and whether it was a get, a set
                 // or a method call, so the caller can see which access was too early.
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("Server", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("Server", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.Server;
             }
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("Server", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("Server", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.Server = value;
             }
@@ -90,17 +87,17 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("Domain", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("Domain", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.Domain;
             }
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("Domain", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("Domain", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.Domain = value;
             }
@@ -110,17 +107,17 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("UserName", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("UserName", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.UserName;
             }
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("UserName", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("UserName", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.UserName = value;
             }
@@ -130,17 +127,17 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("DisconnectedText", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("DisconnectedText", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.DisconnectedText;
             }
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("DisconnectedText", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("DisconnectedText", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.DisconnectedText = value;
             }
@@ -150,17 +147,17 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("ConnectingText", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("ConnectingText", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.ConnectingText;
             }
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("ConnectingText", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("ConnectingText", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.ConnectingText = value;
             }
@@ -174,9 +171,9 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("Connected", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("Connected", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.Connected;
             }
@@ -190,17 +187,17 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("DesktopWidth", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("DesktopWidth", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.DesktopWidth;
             }
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("DesktopWidth", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("DesktopWidth", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.DesktopWidth = value;
             }
@@ -214,17 +211,17 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("DesktopHeight", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("DesktopHeight", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.DesktopHeight;
             }
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("DesktopHeight", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("DesktopHeight", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.DesktopHeight = value;
             }
@@ -238,17 +235,17 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("StartConnected", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("StartConnected", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.StartConnected;
             }
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("StartConnected", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("StartConnected", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.StartConnected = value;
             }
@@ -262,9 +259,9 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("HorizontalScrollBarVisible", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("HorizontalScrollBarVisible", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.HorizontalScrollBarVisible;
             }
@@ -274,9 +271,9 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("VerticalScrollBarVisible", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("VerticalScrollBarVisible", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.VerticalScrollBarVisible;
             }
@@ -291,9 +288,9 @@ namespace AxMSTSCLib
         {
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("FullScreenTitle", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("FullScreenTitle", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.FullScreenTitle = value;
             }
@@ -306,9 +303,9 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("CipherStrength", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("CipherStrength", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.CipherStrength;
             }
@@ -321,9 +318,9 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("Version", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("Version", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.Version;
             }
@@ -333,9 +330,9 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("SecuredSettingsEnabled", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("SecuredSettingsEnabled", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.SecuredSettingsEnabled;
             }
@@ -345,13 +342,13 @@ namespace AxMSTSCLib
         /// on the component directly. Browsable false keeps it out of the property grid.
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), DispId(97)]
-        public virtual TSClient.IMsTscSecuredSettings SecuredSettings
+        public virtual MSTSCLib.IMsTscSecuredSettings SecuredSettings
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("SecuredSettings", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("SecuredSettings", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.SecuredSettings;
             }
@@ -361,25 +358,25 @@ namespace AxMSTSCLib
         /// interfaces. Callers must pick the property whose interface holds the setting they need.
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), DispId(98)]
-        public virtual TSClient.IMsTscAdvancedSettings AdvancedSettings
+        public virtual MSTSCLib.IMsTscAdvancedSettings AdvancedSettings
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("AdvancedSettings", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("AdvancedSettings", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.AdvancedSettings;
             }
         }
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), DispId(99)]
-        public virtual TSClient.IMsTscDebug Debugger
+        public virtual MSTSCLib.IMsTscDebug Debugger
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("Debugger", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("Debugger", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.Debugger;
             }
@@ -392,17 +389,17 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("ColorDepth", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("ColorDepth", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.ColorDepth;
             }
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("ColorDepth", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("ColorDepth", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.ColorDepth = value;
             }
@@ -413,13 +410,13 @@ namespace AxMSTSCLib
         /// its name. The suffix on the property and the suffix on the interface do not line up.
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), DispId(101)]
-        public virtual TSClient.IMsRdpClientAdvancedSettings AdvancedSettings2
+        public virtual MSTSCLib.IMsRdpClientAdvancedSettings AdvancedSettings2
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("AdvancedSettings2", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("AdvancedSettings2", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.AdvancedSettings2;
             }
@@ -429,13 +426,13 @@ namespace AxMSTSCLib
         /// SecuredSettings.
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), DispId(102)]
-        public virtual TSClient.IMsRdpClientSecuredSettings SecuredSettings2
+        public virtual MSTSCLib.IMsRdpClientSecuredSettings SecuredSettings2
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("SecuredSettings2", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("SecuredSettings2", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.SecuredSettings2;
             }
@@ -445,13 +442,13 @@ namespace AxMSTSCLib
         /// value.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), DispId(103)]
-        public virtual TSClient.ExtendedDisconnectReasonCode ExtendedDisconnectReason
+        public virtual MSTSCLib.ExtendedDisconnectReasonCode ExtendedDisconnectReason
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("ExtendedDisconnectReason", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("ExtendedDisconnectReason", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.ExtendedDisconnectReason;
             }
@@ -465,17 +462,17 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("FullScreen", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("FullScreen", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.FullScreen;
             }
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("FullScreen", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("FullScreen", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.FullScreen = value;
             }
@@ -485,13 +482,13 @@ namespace AxMSTSCLib
         /// lower than the property suffix.
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), DispId(200)]
-        public virtual TSClient.IMsRdpClientAdvancedSettings2 AdvancedSettings3
+        public virtual MSTSCLib.IMsRdpClientAdvancedSettings2 AdvancedSettings3
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("AdvancedSettings3", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("AdvancedSettings3", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.AdvancedSettings3;
             }
@@ -505,17 +502,17 @@ namespace AxMSTSCLib
         {
             get
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("ConnectedStatusText", axHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException("ConnectedStatusText", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return this.ocx.ConnectedStatusText;
             }
             set
             {
-                if ((object)this.ocx == null)
+                if (this.ocx == null)
                 {
-                    throw new axHost.InvalidActiveXStateException("ConnectedStatusText", axHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException("ConnectedStatusText", AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 this.ocx.ConnectedStatusText = value;
             }
@@ -749,34 +746,32 @@ namespace AxMSTSCLib
         // Calling methods
         public virtual void SetVirtualChannelOptions(String chanName, int chanOptions)
         {
-            if ((object)this.ocx == null)
+            if (this.ocx == null)
             {
-                throw new axHost.InvalidActiveXStateException("SetVirtualChannelOptions", axHost.ActiveXInvokeKind.MethodInvoke);
+                throw new AxHost.InvalidActiveXStateException("SetVirtualChannelOptions", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             this.ocx.SetVirtualChannelOptions(chanName, chanOptions);
         }
         public virtual int GetVirtualChannelOptions(String chanName)
         {
-            if ((object)this.ocx == null)
+            if (this.ocx == null)
             {
-                throw new axHost.InvalidActiveXStateException("GetVirtualChannelOptions", axHost.ActiveXInvokeKind.MethodInvoke);
+                throw new AxHost.InvalidActiveXStateException("GetVirtualChannelOptions", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // The component's value is returned unchanged.
-            int retVal = this.ocx.GetVirtualChannelOptions(chanName);
-            return retVal;
+            return this.ocx.GetVirtualChannelOptions(chanName);
         }
         /// <summary>
         /// The close status decision is made by the component. This method only forwards the
         /// request and returns the result.
         /// </summary>
-        public virtual TSClient.ControlCloseStatus RequestClose()
+        public virtual MSTSCLib.ControlCloseStatus RequestClose()
         {
-            if ((object)this.ocx == null)
+            if (this.ocx == null)
             {
-                throw new axHost.InvalidActiveXStateException("RequestClose", axHost.ActiveXInvokeKind.MethodInvoke);
+                throw new AxHost.InvalidActiveXStateException("RequestClose", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            TSClient.ControlCloseStatus retVal = this.ocx.RequestClose();
-            return retVal;
+            return this.ocx.RequestClose();
         }
         /// <summary>
         /// Connect uses whatever server, domain, user and size settings were set on the component
@@ -784,9 +779,9 @@ namespace AxMSTSCLib
         /// </summary>
         public virtual void Connect()
         {
-            if ((object)this.ocx == null)
+            if (this.ocx == null)
             {
-                throw new axHost.InvalidActiveXStateException("Connect", axHost.ActiveXInvokeKind.MethodInvoke);
+                throw new AxHost.InvalidActiveXStateException("Connect", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             this.ocx.Connect();
         }
@@ -796,9 +791,9 @@ namespace AxMSTSCLib
         /// </summary>
         public virtual void Disconnect()
         {
-            if ((object)this.ocx == null)
+            if (this.ocx == null)
             {
-                throw new axHost.InvalidActiveXStateException("Disconnect", axHost.ActiveXInvokeKind.MethodInvoke);
+                throw new AxHost.InvalidActiveXStateException("Disconnect", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             this.ocx.Disconnect();
         }
@@ -807,9 +802,9 @@ namespace AxMSTSCLib
         /// </summary>
         public virtual void CreateVirtualChannels(String newVal)
         {
-            if ((object)this.ocx == null)
+            if (this.ocx == null)
             {
-                throw new axHost.InvalidActiveXStateException("CreateVirtualChannels", axHost.ActiveXInvokeKind.MethodInvoke);
+                throw new AxHost.InvalidActiveXStateException("CreateVirtualChannels", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             this.ocx.CreateVirtualChannels(newVal);
         }
@@ -819,9 +814,9 @@ namespace AxMSTSCLib
         /// </summary>
         public virtual void SendOnVirtualChannel(String chanName, String chanData)
         {
-            if ((object)this.ocx == null)
+            if (this.ocx == null)
             {
-                throw new axHost.InvalidActiveXStateException("SendOnVirtualChannel", axHost.ActiveXInvokeKind.MethodInvoke);
+                throw new AxHost.InvalidActiveXStateException("SendOnVirtualChannel", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             this.ocx.SendOnVirtualChannel(chanName, chanData);
         }
@@ -845,7 +840,7 @@ namespace AxMSTSCLib
                 // handle DetachSink uses to unhook. If either construction throws, the catch
                 // leaves the control usable but with no event delivery, and cookie keeps whatever
                 // value it had before.
-                cookie = new AxHost.ConnectionPointCookie(this.ocx, eventMulticaster, typeof(TSClient.IMsTscAxEvents));
+                cookie = new AxHost.ConnectionPointCookie(this.ocx, eventMulticaster, typeof(MSTSCLib.IMsTscAxEvents));
             }
             catch (Exception)
             {
@@ -876,7 +871,7 @@ namespace AxMSTSCLib
                 // not implement IMsRdpClient2, the cast throws and the catch ignores it. In that
                 // case ocx stays null, and every property and method on this class then throws
                 // InvalidActiveXStateException instead of failing later with a null reference.
-                this.ocx = (TSClient.IMsRdpClient2)this.GetOcx();
+                this.ocx = (MSTSCLib.IMsRdpClient2)this.GetOcx();
             }
             catch (Exception)
             {
@@ -887,21 +882,21 @@ namespace AxMSTSCLib
         {
             // With no subscribers, the notification from the component is dropped silently.
             // Handlers run on whatever thread the component uses to deliver the callback.
-            if ((object)_OnConnecting != null)
+            if (_OnConnecting != null)
             {
                 _OnConnecting(sender, e);
             }
         }
         internal void RaiseConnected(object sender, EventArgs e)
         {
-            if ((object)_OnConnected != null)
+            if (_OnConnected != null)
             {
                 _OnConnected(sender, e);
             }
         }
         internal void RaiseLoginComplete(object sender, EventArgs e)
         {
-            if ((object)_OnLoginComplete != null)
+            if (_OnLoginComplete != null)
             {
                 _OnLoginComplete(sender, e);
             }
@@ -912,21 +907,21 @@ namespace AxMSTSCLib
         /// </summary>
         internal void RaiseDisconnected(object sender, IMsTscAxEvents_OnDisconnectedEvent e)
         {
-            if ((object)_OnDisconnected != null)
+            if (_OnDisconnected != null)
             {
                 _OnDisconnected(sender, e);
             }
         }
         internal void RaiseEnterFullScreenMode(object sender, EventArgs e)
         {
-            if ((object)_OnEnterFullScreenMode != null)
+            if (_OnEnterFullScreenMode != null)
             {
                 _OnEnterFullScreenMode(sender, e);
             }
         }
         internal void RaiseLeaveFullScreenMode(object sender, EventArgs e)
         {
-            if ((object)_OnLeaveFullScreenMode != null)
+            if (_OnLeaveFullScreenMode != null)
             {
                 _OnLeaveFullScreenMode(sender, e);
             }
@@ -937,56 +932,56 @@ namespace AxMSTSCLib
         /// </summary>
         internal void RaiseChannelReceivedData(object sender, IMsTscAxEvents_OnChannelReceivedDataEvent e)
         {
-            if ((object)_OnChannelReceivedData != null)
+            if (_OnChannelReceivedData != null)
             {
                 _OnChannelReceivedData(sender, e);
             }
         }
         internal void RaiseRequestGoFullScreen(object sender, EventArgs e)
         {
-            if ((object)_OnRequestGoFullScreen != null)
+            if (_OnRequestGoFullScreen != null)
             {
                 _OnRequestGoFullScreen(sender, e);
             }
         }
         internal void RaiseRequestLeaveFullScreen(object sender, EventArgs e)
         {
-            if ((object)_OnRequestLeaveFullScreen != null)
+            if (_OnRequestLeaveFullScreen != null)
             {
                 _OnRequestLeaveFullScreen(sender, e);
             }
         }
         internal void RaiseFatalError(object sender, IMsTscAxEvents_OnFatalErrorEvent e)
         {
-            if ((object)_OnFatalError != null)
+            if (_OnFatalError != null)
             {
                 _OnFatalError(sender, e);
             }
         }
         internal void RaiseWarning(object sender, IMsTscAxEvents_OnWarningEvent e)
         {
-            if ((object)_OnWarning != null)
+            if (_OnWarning != null)
             {
                 _OnWarning(sender, e);
             }
         }
         internal void RaiseRemoteDesktopSizeChange(object sender, IMsTscAxEvents_OnRemoteDesktopSizeChangeEvent e)
         {
-            if ((object)_OnRemoteDesktopSizeChange != null)
+            if (_OnRemoteDesktopSizeChange != null)
             {
                 _OnRemoteDesktopSizeChange(sender, e);
             }
         }
         internal void RaiseIdleTimeoutNotification(object sender, EventArgs e)
         {
-            if ((object)_OnIdleTimeoutNotification != null)
+            if (_OnIdleTimeoutNotification != null)
             {
                 _OnIdleTimeoutNotification(sender, e);
             }
         }
         internal void RaiseRequestContainerMinimize(object sender, EventArgs e)
         {
-            if ((object)_OnRequestContainerMinimize != null)
+            if (_OnRequestContainerMinimize != null)
             {
                 _OnRequestContainerMinimize(sender, e);
             }
@@ -997,21 +992,21 @@ namespace AxMSTSCLib
         /// </summary>
         internal void RaiseConfirmClose(object sender, IMsTscAxEvents_OnConfirmCloseEvent e)
         {
-            if ((object)_OnConfirmClose != null)
+            if (_OnConfirmClose != null)
             {
                 _OnConfirmClose(sender, e);
             }
         }
         internal void RaiseReceivedTsPublicKey(object sender, IMsTscAxEvents_OnReceivedTSPublicKeyEvent e)
         {
-            if ((object)_OnReceivedTSPublicKey != null)
+            if (_OnReceivedTSPublicKey != null)
             {
                 _OnReceivedTSPublicKey(sender, e);
             }
         }
         internal void RaiseAutoReconnecting(object sender, IMsTscAxEvents_OnAutoReconnectingEvent e)
         {
-            if ((object)_OnAutoReconnecting != null)
+            if (_OnAutoReconnecting != null)
             {
                 _OnAutoReconnecting(sender, e);
             }

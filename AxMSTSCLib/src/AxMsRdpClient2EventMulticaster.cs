@@ -25,77 +25,77 @@ namespace AxMSTSCLib {
 
 		public virtual void OnConnecting() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseConnecting((object)this.parent, e);
+			parent.RaiseConnecting(parent, e);
 		}
 
 		public virtual void OnConnected() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseConnected((object)this.parent, e);
+			parent.RaiseConnected(parent, e);
 		}
 
 		public virtual void OnLoginComplete() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseLoginComplete((object)this.parent, e);
+			parent.RaiseLoginComplete(parent, e);
 		}
 
 		public virtual void OnDisconnected(int discReason) {
 			IMsTscAxEvents_OnDisconnectedEvent e = new IMsTscAxEvents_OnDisconnectedEvent(discReason);
-			parent.RaiseDisconnected((object)this.parent, e);
+			parent.RaiseDisconnected(parent, e);
 		}
 
 		public virtual void OnEnterFullScreenMode() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseEnterFullScreenMode((object)this.parent, e);
+			parent.RaiseEnterFullScreenMode(parent, e);
 		}
 
 		public virtual void OnLeaveFullScreenMode() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseLeaveFullScreenMode((object)this.parent, e);
+			parent.RaiseLeaveFullScreenMode(parent, e);
 		}
 
 		public virtual void OnChannelReceivedData(string chanName, string data) {
 			IMsTscAxEvents_OnChannelReceivedDataEvent e = new IMsTscAxEvents_OnChannelReceivedDataEvent(chanName, data);
-			parent.RaiseChannelReceivedData((object)this.parent, e);
+			parent.RaiseChannelReceivedData(parent, e);
 		}
 
 		public virtual void OnRequestGoFullScreen() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseRequestGoFullScreen((object)this.parent, e);
+			parent.RaiseRequestGoFullScreen(parent, e);
 		}
 
 		public virtual void OnRequestLeaveFullScreen() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseRequestLeaveFullScreen((object)this.parent, e);
+			parent.RaiseRequestLeaveFullScreen(parent, e);
 		}
 
 		public virtual void OnFatalError(int errorCode) {
 			IMsTscAxEvents_OnFatalErrorEvent e = new IMsTscAxEvents_OnFatalErrorEvent(errorCode);
-			parent.RaiseFatalError((object)this.parent, e);
+			parent.RaiseFatalError(parent, e);
 		}
 
 		public virtual void OnWarning(int warningCode) {
 			IMsTscAxEvents_OnWarningEvent e = new IMsTscAxEvents_OnWarningEvent(warningCode);
-			parent.RaiseWarning((object)this.parent, e);
+			parent.RaiseWarning(parent, e);
 		}
 
 		public virtual void OnRemoteDesktopSizeChange(int width, int height) {
 			IMsTscAxEvents_OnRemoteDesktopSizeChangeEvent e = new IMsTscAxEvents_OnRemoteDesktopSizeChangeEvent(width, height);
-			parent.RaiseRemoteDesktopSizeChange((object)this.parent, e);
+			parent.RaiseRemoteDesktopSizeChange(parent, e);
 		}
 
 		public virtual void OnIdleTimeoutNotification() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseIdleTimeoutNotification((object)this.parent, e);
+			parent.RaiseIdleTimeoutNotification(parent, e);
 		}
 
 		public virtual void OnRequestContainerMinimize() {
 			System.EventArgs e = new System.EventArgs();
-			parent.RaiseRequestContainerMinimize((object)this.parent, e);
+			parent.RaiseRequestContainerMinimize(parent, e);
 		}
 
 		public virtual void OnConfirmClose(out bool pfAllowClose) {
 			IMsTscAxEvents_OnConfirmCloseEvent e = new IMsTscAxEvents_OnConfirmCloseEvent();
-			parent.RaiseConfirmClose((object)this.parent, e);
+			parent.RaiseConfirmClose(parent, e);
 			// Read only after the raise returns, so whatever a handler stored in e is what the RDP
 			// client receives as the close decision.
 			pfAllowClose = e.pfAllowClose;
@@ -103,7 +103,7 @@ namespace AxMSTSCLib {
 
 		public virtual void OnReceivedTSPublicKey(string publicKey, out bool pfContinueLogon) {
 			IMsTscAxEvents_OnReceivedTSPublicKeyEvent e = new IMsTscAxEvents_OnReceivedTSPublicKeyEvent(publicKey);
-			parent.RaiseReceivedTsPublicKey((object)this.parent, e);
+			parent.RaiseReceivedTsPublicKey(parent, e);
 			// The reply is taken from e after handlers run, and it decides whether the logon
 			// proceeds with the received key.
 			pfContinueLogon = e.pfContinueLogon;
@@ -113,7 +113,7 @@ namespace AxMSTSCLib {
 			// disconnectReason and attemptCount are passed through unchanged for handlers to
 			// inspect.
 			IMsTscAxEvents_OnAutoReconnectingEvent e = new IMsTscAxEvents_OnAutoReconnectingEvent(disconnectReason, attemptCount);
-			parent.RaiseAutoReconnecting((object)this.parent, e);
+			parent.RaiseAutoReconnecting(parent, e);
 			// The continue state a handler leaves in e is returned to the client as its answer for
 			// this reconnect attempt.
 			pArcContinueStatus = e.pArcContinueStatus;
