@@ -1568,7 +1568,7 @@ namespace TerminalServerUtility
 		{
 			DAL.CredentialHelper ch = new DAL.CredentialHelper();
 			TreeNode tn = null;
-			foreach (DataRowView drData in ch.GetCredenials())
+			foreach (DataRowView drData in ch.GetCredentials())
 			{
 				tn = new TreeNode(drData["Name"].ToString(), 10, 10);
 				tnCredential.Nodes.Add(tn);
@@ -2067,7 +2067,7 @@ namespace TerminalServerUtility
 		{
 			DAL.ServerHelper sh = new DAL.ServerHelper();
 			TreeNode tn = null;
-			foreach (DataRowView drData in sh.GetCredenials())
+			foreach (DataRowView drData in sh.GetServers())
 			{
 				tn = new TreeNode(drData["Name"].ToString(), 12, 12);
 				tn.Tag = drData["ServerName"].ToString();

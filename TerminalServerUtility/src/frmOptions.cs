@@ -144,7 +144,7 @@ namespace TerminalServerUtility
             tvwSession.Nodes.Add(temp);
 
             temp = new TreeNode(Resources.SessionClientBuildNumber);
-            temp.Checked = ConfigurationHelper.showSessionClientBuildNumberColumn;
+            temp.Checked = ConfigurationHelper.ShowSessionClientBuildNumberColumn;
             temp.Tag = 15;
             tvwSession.Nodes.Add(temp);
         }
@@ -309,7 +309,7 @@ namespace TerminalServerUtility
                         ConfigurationHelper.ShowSessionBitsPerPixelColumn = t.Checked;
                         break;
                     case 15:
-                        ConfigurationHelper.showSessionClientBuildNumberColumn = t.Checked;
+                        ConfigurationHelper.ShowSessionClientBuildNumberColumn = t.Checked;
                         break;
                 }
             }

@@ -53,10 +53,10 @@ namespace TerminalServerUtility.DAL
         }
 
         /// <summary>
-        /// Get Credenials
+        /// Get Credentials
         /// </summary>
         /// <returns>DataView</returns>
-        public DataView GetCredenials()
+        public DataView GetCredentials()
         {
             return dt.DefaultView;
         }
@@ -109,7 +109,7 @@ namespace TerminalServerUtility.DAL
         public string Decrypt(string cipherString, bool useHashing)
         {
             byte[] keyArray;
-            byte[] toEncryptArray = Convert.FromBase64String(cipherString);
+            byte[] toDecryptArray = Convert.FromBase64String(cipherString);
             String key = "ENCRYPTION_KEY_PLACEHOLDER";
 
             // decoding key
@@ -134,7 +134,7 @@ namespace TerminalServerUtility.DAL
 
                 using (ICryptoTransform cTransform = tdes.CreateDecryptor())
                 {
-                    byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+                    byte[] resultArray = cTransform.TransformFinalBlock(toDecryptArray, 0, toDecryptArray.Length);
                     tdes.Clear();
                     return UTF8Encoding.UTF8.GetString(resultArray);
                 }

@@ -214,7 +214,7 @@ namespace TerminalServerUtility.DAL
         public int ClientBuildNumber
         {
             //gets Client Build Number
-            get { return GestSessionInfoInt(WTS_INFO_CLASS.WTSClientBuildNumber); }
+            get { return GetSessionInfoInt(WTS_INFO_CLASS.WTSClientBuildNumber); }
         }
 
         #endregion Properties
@@ -310,9 +310,9 @@ namespace TerminalServerUtility.DAL
             // size is copied, and any buffer is freed.
             if ((buffer != IntPtr.Zero) && (length == Marshal.SizeOf(typeof(WTS_CLIENT_DISPLAY))))
             {
-                WTS_CLIENT_DISPLAY  sAddress = (WTS_CLIENT_DISPLAY)Marshal.PtrToStructure(buffer, typeof(WTS_CLIENT_DISPLAY));
+                WTS_CLIENT_DISPLAY sDisplay = (WTS_CLIENT_DISPLAY)Marshal.PtrToStructure(buffer, typeof(WTS_CLIENT_DISPLAY));
                 NativeMethods.WTSFreeMemory(buffer);
-                return sAddress;
+                return sDisplay;
             }
             if (buffer != IntPtr.Zero)
                 NativeMethods.WTSFreeMemory(buffer);
@@ -324,29 +324,29 @@ namespace TerminalServerUtility.DAL
 
         private string GetWinStationName()
         {
-            return GestSessionInfoString(WTS_INFO_CLASS.WTSWinStationName);
+            return GetSessionInfoString(WTS_INFO_CLASS.WTSWinStationName);
         }
 
         private string GetUserName()
         {
-            return GestSessionInfoString(WTS_INFO_CLASS.WTSUserName);
+            return GetSessionInfoString(WTS_INFO_CLASS.WTSUserName);
         }
 
         private string GetClientName()
         {
-            return GestSessionInfoString(WTS_INFO_CLASS.WTSClientName);            
+            return GetSessionInfoString(WTS_INFO_CLASS.WTSClientName);            
         }
 
         private uint GetSessionId()
         {           
-            return GestSessionInfoUnit(WTS_INFO_CLASS.WTSSessionId); 
+            return GetSessionInfoUInt(WTS_INFO_CLASS.WTSSessionId); 
         }
 
         /// <summary>
         /// Shared reader for string-valued info classes; returns an empty string when nothing is
         /// returned.
         /// </summary>
-        private string GestSessionInfoString(WTS_INFO_CLASS ClassInfo)
+        private string GetSessionInfoString(WTS_INFO_CLASS ClassInfo)
         {
             IntPtr ppSrv = IntPtr.Zero;
             Int32 length = 0;
@@ -369,7 +369,7 @@ namespace TerminalServerUtility.DAL
         /// Reads an unsigned 32-bit value; returns 0 when the query yields no buffer, which cannot
         /// be told apart from a real 0.
         /// </summary>
-        private uint GestSessionInfoUnit(WTS_INFO_CLASS ClassInfo)
+        private uint GetSessionInfoUInt(WTS_INFO_CLASS ClassInfo)
         { 
             IntPtr ppSrv = IntPtr.Zero;
             Int32 length = 0;
@@ -384,9 +384,9 @@ namespace TerminalServerUtility.DAL
         }
 
         /// <summary>
-        /// Signed counterpart of GestSessionInfoUnit, with the same 0 on failure.
+        /// Signed counterpart of GetSessionInfoUInt, with the same 0 on failure.
         /// </summary>
-        private int GestSessionInfoInt(WTS_INFO_CLASS ClassInfo)
+        private int GetSessionInfoInt(WTS_INFO_CLASS ClassInfo)
         {
             IntPtr ppSrv = IntPtr.Zero;
             Int32 length = 0;

@@ -51,7 +51,7 @@ namespace TerminalServerUtility.DAL
         /// Get Servers
         /// </summary>
         /// <returns>DataView</returns>
-        public DataView GetCredenials()
+        public DataView GetServers()
         {
             return dt.DefaultView;
         }

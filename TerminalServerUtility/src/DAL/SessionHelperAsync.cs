@@ -89,7 +89,7 @@ namespace TerminalServerUtility.DAL
                 // Store session client color depth header
                 if (ConfigurationHelper.ShowSessionBitsPerPixelColumn) AddHeader(Properties.Resources.SessionBitsPerPixel, -1, 13, HorizontalAlignment.Right, ColumnType.Unknown);
                 // Store session client build number header
-                if (ConfigurationHelper.showSessionClientBuildNumberColumn) AddHeader(Properties.Resources.SessionClientBuildNumber, -1, 14, HorizontalAlignment.Right, ColumnType.Unknown);
+                if (ConfigurationHelper.ShowSessionClientBuildNumberColumn) AddHeader(Properties.Resources.SessionClientBuildNumber, -1, 14, HorizontalAlignment.Right, ColumnType.Unknown);
             }
             catch (Exception e)
             {
@@ -103,8 +103,8 @@ namespace TerminalServerUtility.DAL
             {
                 Cursor.Current = Cursors.WaitCursor;
                 LoadSessionWorker Lsw = new LoadSessionWorker(Server, bindedListView);
-                Lsw.ProgressChanged += new ProgressChangedEventHandler(luw_ProgressChanged);
-                Lsw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(luw_RunWorkerCompleted);
+                Lsw.ProgressChanged += new ProgressChangedEventHandler(lsw_ProgressChanged);
+                Lsw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(lsw_RunWorkerCompleted);
 
                 this.bindedListView.SuspendLayout();
                 Lsw.RunWorkerAsync();
@@ -119,14 +119,14 @@ namespace TerminalServerUtility.DAL
             }
         }
 
-        void luw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        void lsw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.bindedListView.ResumeLayout();
             ShowImage();
             AutoSize();
         }
 
-        void luw_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        void lsw_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             try
             {

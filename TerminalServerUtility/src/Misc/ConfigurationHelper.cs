@@ -176,10 +176,7 @@ namespace TerminalServerUtility.Misc
 			get{return GetSetting("ShowSessionBitsPerPixelColumn");}
 			set{SetSetting("ShowSessionBitsPerPixelColumn",value);}
 		}
-		/// <summary>
-		/// This property name starts with a lowercase letter, but the key it uses does not.
-		/// </summary>
-		public static  bool showSessionClientBuildNumberColumn
+		public static  bool ShowSessionClientBuildNumberColumn
 		{
 			get{return GetSetting("ShowSessionClientBuildNumberColumn");}
 			set{SetSetting("ShowSessionClientBuildNumberColumn",value);}

@@ -72,8 +72,8 @@ namespace TerminalServerUtility.Process
 						// Terminate takes a Reason argument and has a return value; with every
 						// slot null, the exit code is left to the provider and the result is not
 						// read.
-						object[] obj = new object[2];
-						mgrObject.InvokeMethod("Terminate", obj);
+						object[] args = new object[2];
+						mgrObject.InvokeMethod("Terminate", args);
 					}
 					searcher.Dispose();
 				}
@@ -178,7 +178,7 @@ namespace TerminalServerUtility.Process
 				processID = ProcessID;
 				// Returns null when there is no match. It also returns null, after logging, if
 				// Refresh has never filled processInfo.
-				return Array.Find(processInfo,StartsWithLetters);
+				return Array.Find(processInfo,MatchesProcessID);
 			}
 			catch(Exception e)
 			{
@@ -193,7 +193,7 @@ namespace TerminalServerUtility.Process
 		/// </summary>
 		/// <param name="e"></param>
 		/// <returns></returns>
-		public static bool StartsWithLetters(InfoOfProcess e)
+		public static bool MatchesProcessID(InfoOfProcess e)
 		{
 			try
 			{

@@ -33,8 +33,8 @@ namespace RibbonStyle
                 if (components[0] is TabStrip)
                 {
                     tabStrip = components[0] as TabStrip;
-                    ITreeDesigner afd = host.GetDesigner(tabStrip) as ITreeDesigner;
-                    parentControlDesigner = (afd.Parent as ControlDesigner);
+                    ITreeDesigner tabStripDesigner = host.GetDesigner(tabStrip) as ITreeDesigner;
+                    parentControlDesigner = (tabStripDesigner.Parent as ControlDesigner);
                     if (parentControlDesigner != null)
                     {
                         parentControl = parentControlDesigner.Control;

@@ -7,7 +7,7 @@ namespace TerminalServerUtility.Servers
         private System.Windows.Forms.Button butCancel;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox txtServerName;
-        private System.Windows.Forms.Label LblUSerName;
+        private System.Windows.Forms.Label lblServerName;
         private System.Windows.Forms.TextBox txtName;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ComboBox cboCredential;
@@ -32,7 +32,7 @@ namespace TerminalServerUtility.Servers
             butCancel = new System.Windows.Forms.Button();
             label3 = new System.Windows.Forms.Label();
             txtServerName = new System.Windows.Forms.TextBox();
-            LblUSerName = new System.Windows.Forms.Label();
+            lblServerName = new System.Windows.Forms.Label();
             txtName = new System.Windows.Forms.TextBox();
             label1 = new System.Windows.Forms.Label();
             cboCredential = new System.Windows.Forms.ComboBox();
@@ -81,14 +81,14 @@ namespace TerminalServerUtility.Servers
             txtServerName.Size = new System.Drawing.Size(339, 20);
             txtServerName.TabIndex = 17;
             // 
-            // LblUSerName
+            // lblServerName
             // 
-            LblUSerName.AutoSize = true;
-            LblUSerName.Location = new System.Drawing.Point(12, 38);
-            LblUSerName.Name = "LblUSerName";
-            LblUSerName.Size = new System.Drawing.Size(67, 13);
-            LblUSerName.TabIndex = 16;
-            LblUSerName.Text = "Server name";
+            lblServerName.AutoSize = true;
+            lblServerName.Location = new System.Drawing.Point(12, 38);
+            lblServerName.Name = "lblServerName";
+            lblServerName.Size = new System.Drawing.Size(67, 13);
+            lblServerName.TabIndex = 16;
+            lblServerName.Text = "Server name";
             // 
             // txtName
             // 
@@ -98,7 +98,7 @@ namespace TerminalServerUtility.Servers
             txtName.Size = new System.Drawing.Size(339, 20);
             txtName.TabIndex = 13;
             txtName.Text = "New server";
-            txtName.Validating += new System.ComponentModel.CancelEventHandler(txtName_Validating_1);
+            txtName.Validating += new System.ComponentModel.CancelEventHandler(txtName_Validating);
             // 
             // label1
             // 
@@ -154,7 +154,7 @@ namespace TerminalServerUtility.Servers
             Controls.Add(butCancel);
             Controls.Add(label3);
             Controls.Add(txtServerName);
-            Controls.Add(LblUSerName);
+            Controls.Add(lblServerName);
             Controls.Add(txtName);
             Controls.Add(label1);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

@@ -55,7 +55,7 @@ namespace TerminalServerUtility.Servers
 
         private void LoadCredentials ()
         {
-            foreach (DataRowView drv in ch.GetCredenials())
+            foreach (DataRowView drv in ch.GetCredentials())
                 cboCredential.Items.Add(drv["Name"].ToString());
         }
 
@@ -98,7 +98,7 @@ namespace TerminalServerUtility.Servers
             sh.Persist();
         }
 
-        private void txtName_Validating_1 (object sender, CancelEventArgs e)
+        private void txtName_Validating(object sender, CancelEventArgs e)
         {
             butOK.Enabled = true;
             errorProvider1.SetError(txtName, string.Empty);
