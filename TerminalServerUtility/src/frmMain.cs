@@ -39,7 +39,7 @@ namespace TerminalServerUtility
 			public IntPtr lParam;
 		}
 
-		public const Int32 TVM_SETITEM = 0x1100 + 63;
+		public const Int32 TVM_SETITEM = TV_FIRST + 63;
 		public const Int32 TVIS_STATEIMAGEMASK = 0xF000;
 		public const Int32 TVIF_STATE = 0x8;
 		public const int TV_FIRST = 0x1100;
@@ -2264,7 +2264,7 @@ namespace TerminalServerUtility
 						// Color.FromArgb throws when a channel leaves 0 to 255, so each offset
 						// colour falls back to near-white or near-black. With the 215, 227, 242
 						// base (brightness about 0.9), text becomes 119, 136, 156.
-						if (System.Drawing.Color.FromArgb(R, G, B).GetBrightness() < (float)0.5)
+						if (System.Drawing.Color.FromArgb(R, G, B).GetBrightness() < 0.5f)
 						{
 							try
 							{
@@ -2304,7 +2304,7 @@ namespace TerminalServerUtility
 							{
 								if (typeof(RibbonStyle.TabPanel) == c_c_c.GetType())
 								{
-									if (System.Drawing.Color.FromArgb(R, G, B).GetBrightness() < (float)0.5)
+									if (System.Drawing.Color.FromArgb(R, G, B).GetBrightness() < 0.5f)
 									{
 										try
 										{
@@ -2334,7 +2334,7 @@ namespace TerminalServerUtility
 										{
 											((RibbonStyle.RibbonButton)c_c_c_c).InfoColor = System.Drawing.Color.FromArgb(R, G, B);
 											RibbonStyle.RibbonButton t_ribbonbutton = (RibbonStyle.RibbonButton)c_c_c_c;
-											if (System.Drawing.Color.FromArgb(R, G, B).GetBrightness() < (float)0.5)
+											if (System.Drawing.Color.FromArgb(R, G, B).GetBrightness() < 0.5f)
 											{
 												try
 												{

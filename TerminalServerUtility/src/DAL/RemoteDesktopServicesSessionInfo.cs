@@ -143,8 +143,7 @@ namespace TerminalServerUtility.DAL
             get
             {
                 //gets Idle Time
-                TimeSpan idleTime = DateTime.Now.Subtract(GetTimeInfo().LastInputTime);                
-                return idleTime;
+                return DateTime.Now.Subtract(GetTimeInfo().LastInputTime);
             }
         }
 
@@ -378,7 +377,7 @@ namespace TerminalServerUtility.DAL
             {
                 uint uiTmp = (uint)Marshal.ReadInt32(ppSrv);
                 NativeMethods.WTSFreeMemory(ppSrv);
-                return (uint)uiTmp;
+                return uiTmp;
             }
             return 0;
         }
@@ -393,9 +392,9 @@ namespace TerminalServerUtility.DAL
             NativeMethods.WTSQuerySessionInformation(hServer, sess, ClassInfo, out ppSrv, out length);
             if (ppSrv != IntPtr.Zero)
             {
-                Int32 uiTmp = Marshal.ReadInt32(ppSrv);
+                Int32 iTmp = Marshal.ReadInt32(ppSrv);
                 NativeMethods.WTSFreeMemory(ppSrv);
-                return (int)uiTmp;
+                return iTmp;
             }
             return 0;        
         }

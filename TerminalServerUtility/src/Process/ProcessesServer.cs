@@ -116,9 +116,8 @@ namespace TerminalServerUtility.Process
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 				ManagementObjectCollection processesMemory = searcher.Get();
 				// Initialisation du Tableau
-				int i = processesMemory.Count;
-				processInfo = new InfoOfProcess[i];
-				i=0;
+				processInfo = new InfoOfProcess[processesMemory.Count];
+				int i = 0;
 				foreach (ManagementObject m in processesMemory)
 				{
 					try

@@ -171,7 +171,7 @@ namespace TerminalServerUtility.TS
                 if (m.Msg == SessionChangeMessage)
                 {
                     // check if the WParam is locked or unlocked
-                    if (((IntPtr)m.WParam).ToInt32() == SessionLockParam)
+                    if (m.WParam.ToInt32() == SessionLockParam)
                     {
                         // Lock and unlock are told apart by WParam alone; other session change
                         // codes are ignored.
