@@ -9,8 +9,8 @@ using Xunit;
 namespace TerminalServerUtility.Tests
 {
     /// <summary>
-    /// Job 17 as far as it runs here: the control's callbacks reach the RDP window as the
-    /// wrapper's own events, through the multicaster that the wrapper creates.
+    /// Opening an RDP session, as far as it runs here: the control's callbacks reach the RDP
+    /// window as the wrapper's own events, through the multicaster that the wrapper creates.
     /// </summary>
     public class RdpEventTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace TerminalServerUtility.Tests
 {
     /// <summary>
-    /// The rules, branches and error paths that the jobs rest on.
+    /// The rules, branches and error paths that the program's features rest on.
     /// </summary>
     public class RuleTests : TestBase
     {

@@ -205,7 +205,7 @@ namespace TerminalServerUtility.DAL
 				Log.Debug(System.Reflection.MethodBase.GetCurrentMethod(), "");
 				IntPtr pSessionInfo = IntPtr.Zero;
 				int Count = 0;
-				WTS_SESSION_INFO[] resutls = null;
+				WTS_SESSION_INFO[] results = null;
 				int dataSize = Marshal.SizeOf(typeof(WTS_SESSION_INFO));
 				
 				try
@@ -214,12 +214,12 @@ namespace TerminalServerUtility.DAL
 					// Reserved must be 0 and Version must be 1, as the WTS API requires.
 					if (NativeMethods.WTSEnumerateSessions(hServer, 0, 1, ref pSessionInfo, ref Count))
 					{
-						resutls = new WTS_SESSION_INFO[Count];
+						results = new WTS_SESSION_INFO[Count];
 						for(int i = 0; i< Count;i++)
 						{
 							// The array elements sit one after another, every dataSize bytes.
 							// Going through Int64 keeps the pointer whole in a 64-bit process.
-							resutls[i] = (WTS_SESSION_INFO)Marshal.PtrToStructure(new IntPtr(pSessionInfo.ToInt64() + i * dataSize),typeof(WTS_SESSION_INFO) );
+							results[i] = (WTS_SESSION_INFO)Marshal.PtrToStructure(new IntPtr(pSessionInfo.ToInt64() + i * dataSize),typeof(WTS_SESSION_INFO) );
 						}
 					}
 				}
@@ -236,7 +236,7 @@ namespace TerminalServerUtility.DAL
 				}
 				// Null means the enumeration failed. A server with no sessions gives an empty
 				// array.
-				return resutls;
+				return results;
 			}
 			catch (Exception ex)
 			{

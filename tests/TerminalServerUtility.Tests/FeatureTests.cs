@@ -14,9 +14,9 @@ using Xunit;
 namespace TerminalServerUtility.Tests
 {
     /// <summary>
-    /// One test a job of shared/jobs.md, through frmMain's own handlers.
+    /// One test a feature of the program, through frmMain's own handlers.
     /// </summary>
-    public class JobTests : TestBase
+    public class FeatureTests : TestBase
     {
         /// <summary>
         /// Shows the main window and ticks the servers one after the other on the given tab,
@@ -58,7 +58,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job01_StartOpensTheMainWindowWithTreeRibbonAndTabs()
+        public void StartOpensTheMainWindowWithTreeRibbonAndTabs()
         {
             StoreServers();
             List<string> seen = new List<string>();
@@ -74,7 +74,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job01_RibbonTabShowsItsPage()
+        public void RibbonTabShowsItsPage()
         {
             frmMain main = ShowMain();
             Field<RibbonStyle.Tab>(main, "tabTools").PerformClick();
@@ -83,7 +83,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job02_CredentialIsCreatedEncryptedThenDeleted()
+        public void CredentialIsCreatedEncryptedThenDeleted()
         {
             frmMain main = ShowMain();
             Select(main, Node(main, "tnCredential"));
@@ -111,7 +111,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job03_DisplayIsSavedAsTheRdpWindowReadsIt()
+        public void DisplayIsSavedAsTheRdpWindowReadsIt()
         {
             frmMain main = ShowMain();
             Select(main, Node(main, "tnDisplays"));
@@ -132,7 +132,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job04_ServerIsSavedWithItsCredentialAndDisplay()
+        public void ServerIsSavedWithItsCredentialAndDisplay()
         {
             StoreServers();
             frmMain main = ShowMain();
@@ -162,7 +162,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job05_UsersTabListsTheUserSessionsOfTheTickedServer()
+        public void UsersTabListsTheUserSessionsOfTheTickedServer()
         {
             frmMain main = Load("tabUsers", "lvwUsers", UserSessions, "Server 1");
             string[] session = Lines("tsrv01", "sessions").First(s => s[2] != "-");
@@ -176,7 +176,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job06_SessionsTabListsEverySessionWithItsClient()
+        public void SessionsTabListsEverySessionWithItsClient()
         {
             frmMain main = Load("tabSessions", "lvwSessions", Sessions, "Server 1");
             string[] session = Lines("tsrv01", "sessions").First(s => s[5] != "-");
@@ -188,7 +188,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job07_ProcessesTabListsEveryProcessWithItsFigures()
+        public void ProcessesTabListsEveryProcessWithItsFigures()
         {
             frmMain main = Load("tabProcesses", "lvwProcess", Processes, "Server 1", "Server 2");
             // Each refresh runs both servers' workers at once: rounds of them catch one worker
@@ -210,7 +210,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job08_RefreshReloadsTheShownTabFromTheServers()
+        public void RefreshReloadsTheShownTabFromTheServers()
         {
             frmMain main = Load("tabUsers", "lvwUsers", UserSessions, "Server 1", "Server 2");
             string sessions = Path.Combine(Servers, "tsrv02", "sessions");
@@ -223,7 +223,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job09_ColumnClickSortsAndASecondClickReverses()
+        public void ColumnClickSortsAndASecondClickReverses()
         {
             frmMain main = Load("tabUsers", "lvwUsers", UserSessions, "Server 1", "Server 2");
             UCListView list = Field<UCListView>(main, "lvwUsers");
@@ -238,7 +238,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job10_UntickedColumnIsSavedAndLeftOutAfterRefresh()
+        public void UntickedColumnIsSavedAndLeftOutAfterRefresh()
         {
             frmMain main = Load("tabUsers", "lvwUsers", UserSessions, "Server 1");
             try
@@ -265,7 +265,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job11_ChosenUnitIsSavedAndFiguresAreShownInIt()
+        public void ChosenUnitIsSavedAndFiguresAreShownInIt()
         {
             frmMain main = Load("tabSessions", "lvwSessions", Sessions, "Server 1");
             try
@@ -286,7 +286,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job12_MessageReachesEachSelectedSession()
+        public void MessageReachesEachSelectedSession()
         {
             frmMain main = Load("tabUsers", "lvwUsers", UserSessions, "Server 1");
             ListViewItem[] rows = Field<UCListView>(main, "lvwUsers").Items.Cast<ListViewItem>().Take(2).ToArray();
@@ -305,7 +305,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job13_LogoffEndsTheSelectedSessionAndRefreshes()
+        public void LogoffEndsTheSelectedSessionAndRefreshes()
         {
             frmMain main = Load("tabSessions", "lvwSessions", Sessions, "Server 1");
             string id = Lines("tsrv01", "sessions").First(s => s[2] != "-")[0];
@@ -318,7 +318,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job14_KillProcessEndsItOnItsServer()
+        public void KillProcessEndsItOnItsServer()
         {
             frmMain main = Load("tabProcesses", "lvwProcess", Processes, "Server 2");
             string pid = Lines("tsrv02", "processes").Last()[0];
@@ -329,7 +329,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job15_ProcessInfoShowsTheSelectedProcess()
+        public void ProcessInfoShowsTheSelectedProcess()
         {
             // With both servers listed, a process of each is asked for, the server loaded first
             // too, and an image whose extension is in capitals.
@@ -354,7 +354,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job16_ExportWritesTheShownListToTsuXls()
+        public void ExportWritesTheShownListToTsuXls()
         {
             frmMain main = Load("tabUsers", "lvwUsers", UserSessions, "Server 1");
             Handler(main, "butExportExcel_Click");
@@ -365,7 +365,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job17_ServerWhoseDisplayIsGoneIsNotOpened()
+        public void ServerWhoseDisplayIsGoneIsNotOpened()
         {
             StoreServers();
             DisplayHelper dh = new DisplayHelper();
@@ -380,7 +380,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job18_AboutOpens()
+        public void AboutOpens()
         {
             frmMain main = ShowMain();
             string text = null;
@@ -394,7 +394,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job19_DonateHandsTheAddressToTheBrowser()
+        public void DonateHandsTheAddressToTheBrowser()
         {
             string bin = Path.Combine(Root, "bin"), opened = Path.Combine(Root, "opened");
             Directory.CreateDirectory(bin);
@@ -415,7 +415,7 @@ namespace TerminalServerUtility.Tests
         }
 
         [Fact]
-        public void Job20_QuitClosesTheWindow()
+        public void QuitClosesTheWindow()
         {
             frmMain main = ShowMain();
             Handler(main, "butQuit_Click");
